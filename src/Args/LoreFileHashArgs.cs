@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+namespace LoreVcs.Types.Args;
+
+/// <summary>
+/// Holds one native path array; Dispose frees it.
+/// </summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct LoreFileHashArgs : IDisposable
+{
+    private LoreStringArray paths;
+    public string[]? Paths { get => LoreStringArray.ToNative(paths); set { paths.Dispose(); paths = (LoreStringArray)value!; } }
+    public void Dispose()
+    {
+        paths.Dispose();
+    }
+}

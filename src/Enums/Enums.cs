@@ -1,0 +1,308 @@
+namespace LoreVcs.Types.Enums;
+
+/// <summary>
+/// Event kinds reported by the native engine. The explicit uint values must match the engine's
+/// numbering exactly, so never renumber, reorder or reuse a value; add new kinds only with fresh
+/// numbers.
+/// </summary>
+public enum LoreEventTag : uint
+{
+    PROGRESS = 0,
+    ERROR = 1,
+    /// <summary>
+    /// Marks one operation as finished; END is a separate kind with its own value, so the two are
+    /// not interchangeable.
+    /// </summary>
+    COMPLETE = 2,
+    METADATA = 3,
+    LOG = 4,
+    /// <summary>
+    /// Kept distinct from COMPLETE; a handler that waits on one of the two will not see the other.
+    /// </summary>
+    END = 5,
+    MAINTENANCE = 6,
+    AUTH_URL = 7,
+    AUTH_USER_INFO = 8,
+    AUTH_USER_TOKEN = 9,
+    AUTH_IDENTITY = 10,
+    BRANCH_CREATE = 11,
+    BRANCH_MULTIPLE_INSTANCE = 12,
+    BRANCH_ARCHIVE = 13,
+    /// <summary>
+    /// Kinds ending in _BEGIN and _END bracket a run of the entries between them, as in
+    /// BRANCH_LIST_BEGIN, BRANCH_LIST_ENTRY and BRANCH_LIST_END.
+    /// </summary>
+    BRANCH_LIST_BEGIN = 14,
+    BRANCH_LIST_ENTRY = 15,
+    BRANCH_LIST_END = 16,
+    BRANCH_MERGE_ABORT_BEGIN = 17,
+    BRANCH_MERGE_ABORT_END = 18,
+    BRANCH_INFO = 19,
+    BRANCH_DIFF_BEGIN = 20,
+    BRANCH_DIFF_CHANGE_BEGIN = 21,
+    BRANCH_DIFF_CHANGE = 22,
+    BRANCH_DIFF_CHANGE_END = 23,
+    BRANCH_DIFF_CONFLICT_BEGIN = 24,
+    BRANCH_DIFF_CONFLICT = 25,
+    BRANCH_DIFF_CONFLICT_END = 26,
+    BRANCH_DIFF_END = 27,
+    BRANCH_LATEST_LIST_ENTRY = 28,
+    BRANCH_MERGE_CONFLICT_FILE = 29,
+    BRANCH_MERGE_LINK_SKIPPED = 30,
+    BRANCH_MERGE_UNRESOLVE_FILE = 31,
+    BRANCH_MERGE_UNRESOLVE_REVISION = 32,
+    BRANCH_MERGE_INTO_FILE_BEGIN = 33,
+    BRANCH_MERGE_INTO_FILE = 34,
+    BRANCH_MERGE_INTO_FILE_END = 35,
+    BRANCH_MERGE_INTO_FRAGMENT_BEGIN = 36,
+    BRANCH_MERGE_INTO_FRAGMENT_PROGRESS = 37,
+    BRANCH_MERGE_INTO_FRAGMENT_END = 38,
+    BRANCH_MERGE_INTO_REVISION = 39,
+    BRANCH_MERGE_INTO_SYNC_BEGIN = 40,
+    BRANCH_MERGE_INTO_SYNC_END = 41,
+    BRANCH_MERGE_RESOLVE_FILE = 42,
+    BRANCH_MERGE_RESOLVE_REVISION = 43,
+    BRANCH_MERGE_START_BEGIN = 44,
+    BRANCH_MERGE_START_END = 45,
+    CHERRY_PICK_START_BEGIN = 46,
+    CHERRY_PICK_START_END = 47,
+    CHERRY_PICK_ABORT_BEGIN = 48,
+    CHERRY_PICK_ABORT_END = 49,
+    CHERRY_PICK_CONFLICT_FILE = 50,
+    CHERRY_PICK_UNRESOLVE_FILE = 51,
+    CHERRY_PICK_UNRESOLVE_REVISION = 52,
+    CHERRY_PICK_RESOLVE_FILE = 53,
+    CHERRY_PICK_RESOLVE_REVISION = 54,
+    REVERT_START_BEGIN = 55,
+    REVERT_START_END = 56,
+    REVERT_ABORT_BEGIN = 57,
+    REVERT_ABORT_END = 58,
+    REVERT_RESOLVE_FILE = 59,
+    REVERT_RESOLVE_REVISION = 60,
+    REVERT_CONFLICT_FILE = 61,
+    REVERT_UNRESOLVE_FILE = 62,
+    REVERT_UNRESOLVE_REVISION = 63,
+    BRANCH_PROTECT = 64,
+    BRANCH_PUSH = 65,
+    BRANCH_PUSH_REVISION_UPDATE_BEGIN = 66,
+    BRANCH_PUSH_REVISION_UPDATE_END = 67,
+    BRANCH_PUSH_FRAGMENT_BEGIN = 68,
+    BRANCH_PUSH_FRAGMENT_PROGRESS = 69,
+    BRANCH_PUSH_FRAGMENT_END = 70,
+    BRANCH_PUSH_BRANCH_CREATE_BEGIN = 71,
+    BRANCH_PUSH_BRANCH_CREATE_END = 72,
+    BRANCH_PUSH_REVISION_PUSH_BEGIN = 73,
+    BRANCH_PUSH_REVISION_PUSH_UPDATE = 74,
+    BRANCH_PUSH_REVISION_PUSH_END = 75,
+    BRANCH_RESET = 76,
+    BRANCH_SWITCH_BEGIN = 77,
+    BRANCH_SWITCH_END = 78,
+    BRANCH_UNPROTECT = 79,
+    FILE_INFO = 80,
+    FILE_DIFF = 81,
+    FILE_HASH = 82,
+    FILE_HISTORY = 83,
+    FILE_WRITE = 84,
+    FILE_OBLITERATE = 85,
+    FILE_DUMP = 86,
+    FILE_DEPENDENCY_ADD_BEGIN = 87,
+    FILE_DEPENDENCY_ADD_ENTRY = 88,
+    FILE_DEPENDENCY_ADD_END = 89,
+    FILE_DEPENDENCY_REMOVE_BEGIN = 90,
+    FILE_DEPENDENCY_REMOVE_ENTRY = 91,
+    FILE_DEPENDENCY_REMOVE_END = 92,
+    FILE_DEPENDENCY_LIST_BEGIN = 93,
+    FILE_DEPENDENCY_LIST_FILE = 94,
+    FILE_DEPENDENCY_LIST_ENTRY = 95,
+    FILE_DEPENDENCY_LIST_FILE_END = 96,
+    FILE_DEPENDENCY_LIST_END = 97,
+    FILE_RESET_BEGIN = 98,
+    FILE_RESET_PROGRESS = 99,
+    FILE_RESET_END = 100,
+    FILE_RESET_FILE = 101,
+    /// <summary>
+    /// Sits between the FILE_RESET and FILE_STAGE groups by value, so the groups are not contiguous
+    /// ranges and a range check cannot stand in for a per-kind check.
+    /// </summary>
+    FILTER_EXCLUDE = 102,
+    FILE_STAGE_BEGIN = 103,
+    FILE_STAGE_PROGRESS = 104,
+    FILE_STAGE_END = 105,
+    FILE_STAGE_REVISION = 106,
+    FILE_STAGE_FILE = 107,
+    FILE_UNSTAGE_BEGIN = 108,
+    FILE_UNSTAGE_PROGRESS = 109,
+    FILE_UNSTAGE_END = 110,
+    FILE_UNSTAGE_REVISION = 111,
+    FILE_UNSTAGE_FILE = 112,
+    FRAGMENT_WRITE = 113,
+    LAYER_ADD = 114,
+    LAYER_ENTRY = 115,
+    LAYER_REMOVE = 116,
+    LAYER_STAGED_ENTRY = 117,
+    LINK_CHANGE = 118,
+    LINK_ENTRY = 119,
+    LOCK_FILE_ACQUIRE = 120,
+    LOCK_FILE_ACQUIRE_IGNORE = 121,
+    LOCK_FILE_STATUS_BEGIN = 122,
+    LOCK_FILE_STATUS = 123,
+    LOCK_FILE_QUERY_BEGIN = 124,
+    LOCK_FILE_QUERY = 125,
+    LOCK_FILE_RELEASE = 126,
+    LOCK_FILE_RELEASE_NOT_FOUND = 127,
+    METADATA_CLEAR_FILE = 128,
+    METADATA_CLEAR_REVISION = 129,
+    PATH_IGNORE = 130,
+    REPOSITORY_CREATE = 131,
+    REPOSITORY_CLONE_BEGIN = 132,
+    REPOSITORY_CLONE_PROGRESS = 133,
+    REPOSITORY_CLONE_END = 134,
+    DEPENDENCY_RESOLVE_BEGIN = 135,
+    DEPENDENCY_RESOLVE_ITEM = 136,
+    DEPENDENCY_RESOLVE_END = 137,
+    REPOSITORY_DATA = 138,
+    REPOSITORY_CONFIG_GET = 139,
+    REPOSITORY_DUMP_BEGIN = 140,
+    REPOSITORY_DUMP_END = 141,
+    REPOSITORY_LIST_ENTRY = 142,
+    REPOSITORY_INSTANCE = 143,
+    REPOSITORY_VERIFY_STATE_BEGIN = 144,
+    REPOSITORY_VERIFY_STATE_END = 145,
+    REPOSITORY_VERIFY_FRAGMENT = 146,
+    REPOSITORY_VERIFY_FRAGMENT_MATCH = 147,
+    REPOSITORY_VERIFY_FRAGMENT_REMOTE = 148,
+    REPOSITORY_STATE_DUMP = 149,
+    REPOSITORY_STATE_DUMP_NODE = 150,
+    REPOSITORY_STATUS_REVISION = 151,
+    REPOSITORY_STATUS_FILE = 152,
+    REPOSITORY_STATUS_COUNT = 153,
+    REPOSITORY_STATUS_SUMMARY = 154,
+    REPOSITORY_STORE_IMMUTABLE_QUERY = 155,
+    REVISION_COMMIT_BEGIN = 156,
+    REVISION_COMMIT_PROGRESS = 157,
+    REVISION_COMMIT_END = 158,
+    REVISION_COMMIT_REVISION = 159,
+    REVISION_INFO = 160,
+    REVISION_INFO_DELTA = 161,
+    REVISION_DIFF_FILE = 162,
+    REVISION_FIND = 163,
+    REVISION_HISTORY = 164,
+    REVISION_HISTORY_ENTRY = 165,
+    REVISION_RESTORE_FILE_BEGIN = 166,
+    REVISION_RESTORE_FILE = 167,
+    REVISION_RESTORE_FILE_END = 168,
+    REVISION_RESTORE_FRAGMENT_BEGIN = 169,
+    REVISION_RESTORE_FRAGMENT_PROGRESS = 170,
+    REVISION_RESTORE_FRAGMENT_END = 171,
+    REVISION_RESTORE_REVISION = 172,
+    REVISION_RESTORE_SYNC_BEGIN = 173,
+    REVISION_RESTORE_SYNC_END = 174,
+    REVISION_RESOLVE = 175,
+    REVISION_SYNC_TARGET = 176,
+    REVISION_SYNC_FILE = 177,
+    REVISION_SYNC_PROGRESS = 178,
+    REVISION_SYNC_REVISION = 179,
+    REVISION_BISECT = 180,
+    /// <summary>
+    /// Notification kinds follow the request and response kinds in numbering, from 181 to 187.
+    /// </summary>
+    NOTIFICATION_BRANCH_CREATED = 181,
+    NOTIFICATION_BRANCH_DELETED = 182,
+    NOTIFICATION_BRANCH_PUSHED = 183,
+    NOTIFICATION_RESOURCE_LOCKED = 184,
+    NOTIFICATION_RESOURCE_UNLOCKED = 185,
+    NOTIFICATION_SUBSCRIBED = 186,
+    NOTIFICATION_UNSUBSCRIBED = 187,
+    SHARED_STORE_CREATE = 188,
+    SHARED_STORE_INFO = 189,
+    /// <summary>
+    /// Not adjacent to LINK_CHANGE and LINK_ENTRY; it takes the next free number after the
+    /// notifications.
+    /// </summary>
+    LINK_STAGED_ENTRY = 190,
+    STORAGE_OPENED = 191,
+    STORAGE_PUT_ITEM_COMPLETE = 192,
+    STORAGE_GET_HEADER = 193,
+    STORAGE_GET_DATA = 194,
+    STORAGE_GET_ITEM_COMPLETE = 195,
+    STORAGE_GET_METADATA_ITEM_COMPLETE = 196,
+    STORAGE_COPY_ITEM_COMPLETE = 197,
+    STORAGE_OBLITERATE_ITEM_COMPLETE = 198,
+    STORAGE_UPLOAD_ITEM_COMPLETE = 199,
+    REVISION_TREE_LOADED = 200,
+    REVISION_TREE_RESOLVE_PATH_COMPLETE = 201,
+    REVISION_TREE_CHILD = 202,
+    REVISION_TREE_NODE_INFO = 203,
+    REVISION_TREE_NODE_PATH = 204,
+    REVISION_TREE_ADD_COMPLETE = 205,
+    REVISION_TREE_DELETE_COMPLETE = 206,
+    REVISION_TREE_MODIFY_COMPLETE = 207,
+    REVISION_TREE_MOVE_COMPLETE = 208,
+    REVISION_TREE_METADATA_SET_COMPLETE = 209,
+    REVISION_TREE_METADATA_GET_COMPLETE = 210,
+    REVISION_TREE_COMMIT_COMPLETE = 211,
+    REVISION_TREE_CLOSE_COMPLETE = 212,
+}
+
+/// <summary>
+/// Log severity shared with the engine. Values rise with severity, so comparisons such as level
+/// &gt;= WARN select warnings and errors, and NONE at zero sits below TRACE.
+/// </summary>
+public enum LoreLogLevel : uint
+{
+    NONE = 0,
+    TRACE = 1,
+    DEBUG = 2,
+    INFO = 3,
+    WARN = 4,
+    ERROR = 5,
+}
+
+/// <summary>
+/// Tag for a metadata value as the engine reports it, with seven kinds. This enum has more members
+/// than LoreMetadataType, and its shared names carry other numbers: BINARY is 2 here but 0 there,
+/// so map between the two by name and not by a numeric cast.
+/// </summary>
+public enum LoreMetadataTag : uint
+{
+    ADDRESS = 0,
+    BOOLEAN = 1,
+    BINARY = 2,
+    CONTEXT = 3,
+    HASH = 4,
+    NUMERIC = 5,
+    STRING = 6,
+}
+
+/// <summary>
+/// Smaller set of metadata value kinds, numbered independently of LoreMetadataTag.
+/// </summary>
+public enum LoreMetadataType : uint
+{
+    BINARY = 0,
+    NUMERIC = 1,
+    STRING = 2,
+}
+
+/// <summary>
+/// What happens to a file in a change. KEEP is zero, so a zero-initialized value means the file is
+/// left as it is.
+/// </summary>
+public enum LoreFileAction : uint
+{
+    KEEP = 0,
+    ADD = 1,
+    DELETE = 2,
+    MOVE = 3,
+    COPY = 4
+}
+
+/// <summary>
+/// Kind of a node in a revision tree. DIRECTORY is zero and is therefore the default value.
+/// </summary>
+public enum LoreNodeType : uint
+{
+    DIRECTORY = 0,
+    FILE = 1,
+    LINK = 2
+}

@@ -1,0 +1,224 @@
+using System.Runtime.InteropServices;
+using LoreVcs.Types.Enums;
+
+namespace LoreVcs.Types.Events;
+
+// Maps a Rust struct that is passed inside event, field by field, in the same order. They are also blittable types!s
+[StructLayout(LayoutKind.Sequential)]
+internal struct _LoreRevisionTreeChildEventData
+{
+    /// <summary>
+    /// Field order and widths must match the native struct; name is a native string decoded on
+    /// access.
+    /// </summary>
+    private ulong id;
+    private uint node_id;
+    private LoreString name;
+    private uint parent_id;
+    private uint kind;
+    private short mode;
+    private ulong size;
+    private LoreAddress address;
+    private LoreErrorCode error_code;
+    
+    public ulong Id => id;
+
+    public uint NodeId => node_id;
+
+    /// <summary>
+    /// Decoded into a managed string on every read, so repeated reads allocate again.
+    /// </summary>
+    public string Name => LoreString.ToNative(name);
+
+    public uint ParentId => parent_id;
+
+    public uint Kind => kind;
+
+    public short Mode => mode;
+
+    public ulong Size => size;
+
+    public LoreAddress Address => address;
+
+    public LoreErrorCode ErrorCode => error_code;
+}
+
+// A wrapper class that exposes the properties of the LoreRevisionTreeChildEventData struct
+// using properties that manually marshal the data when it is accessed. It is a readonly wrapper.
+public sealed class LoreRevisionTreeChildEventDataFFI : IDisposable
+{
+    // pointer to the native memory this object wraps: no need to free it, since it has already
+    // been allocated by the Rust library, and will be de allocated right after this object is
+    // not needed anymore.
+    private unsafe _LoreRevisionTreeChildEventData* loreEvent;
+    private bool disposed;
+    
+    // Construct the wrapper directly from the native memory pointer
+    private unsafe LoreRevisionTreeChildEventDataFFI(_LoreRevisionTreeChildEventData* input)
+    {
+        loreEvent = input;
+    }
+    
+    // We are using the special C# support 'unsafe' that allow us to use raw pointers: it is ok
+    // for us to create a wrapper starting from the raw pointer, because it has already been checked
+    // by the Rust code, and it is a valid pointer to our data
+    internal static unsafe LoreRevisionTreeChildEventDataFFI From(_LoreRevisionTreeChildEventData* input)
+        => new LoreRevisionTreeChildEventDataFFI(input);
+
+    /// <summary>
+    /// Name decoding reads native string memory, so this guard matters most there.
+    /// </summary>
+    private unsafe void VerifyPropertyAccess()
+    {
+        // If we try to access the wrapped properties, the memory is not valid, so we throw a
+        // custom exception to indicate that the wrapper has not been correctly handled
+        if (disposed || loreEvent == null)
+        {
+            throw new ObjectDisposedException(
+                $"LoreEventFFI can be decoded only inside the event callback handler.");
+        }
+    }
+
+    public unsafe ulong Id
+    {
+        get
+        {
+            // Calling this method will verify that the requested property is accessible
+            VerifyPropertyAccess();
+            
+            return loreEvent->Id;
+        }
+    }
+
+    public unsafe uint NodeId
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->NodeId;
+        }
+    }
+
+    public unsafe string Name
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->Name;
+        }
+    }
+
+    public unsafe uint ParentId
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->ParentId;
+        }
+    }
+
+    public unsafe uint Kind
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->Kind;
+        }
+    }
+
+    public unsafe short Mode
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->Mode;
+        }
+    }
+
+    public unsafe ulong Size
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->Size;
+        }
+    }
+
+    public unsafe LoreAddress Address
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->Address;
+        }
+    }
+
+    public unsafe LoreErrorCode ErrorCode
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->ErrorCode;
+        }
+    }
+
+    // The Clone method is useful to create a copy of all the internal data
+    // in a different object that can live outside of the native callback.
+    // This object will not be invalid after it has been used.
+    public LoreRevisionTreeChildEventData Clone()
+    {
+        // Name is decoded here into a managed string and Address is cloned, so the copy keeps
+        // nothing native.
+        VerifyPropertyAccess();
+        
+        return new LoreRevisionTreeChildEventData
+        {
+            Id = Id,
+            NodeId = NodeId,
+            Name = Name,
+            ParentId = ParentId,
+            Kind = Kind,
+            Mode = Mode,
+            Size = Size,
+            Address = Address.Clone(),
+            ErrorCode = ErrorCode
+        };
+    }
+
+    public void Dispose()
+    {
+        disposed = true;
+        // loreEvent is still a valid pointer, but points to memory that will go out of scope
+        // right after the callback, so the object cannot be used afterwards
+    }
+}
+
+// Events that are not passed directly from C/C++/Rust functions have a custom object representation
+public sealed class LoreRevisionTreeChildEventData : LoreEvent
+{
+    public ulong Id { get; set; }
+
+    public uint NodeId { get; set; }
+
+    /// <summary>
+    /// Defaults to an empty string, never null, when built outside Clone.
+    /// </summary>
+    public string Name { get; set; } = string.Empty;
+
+    public uint ParentId { get; set; }
+
+    public uint Kind { get; set; }
+
+    public short Mode { get; set; }
+
+    public ulong Size { get; set; }
+
+    public LoreAddress Address { get; set; }
+
+    public LoreErrorCode ErrorCode { get; set; }
+    
+    public LoreRevisionTreeChildEventData()
+        : base(LoreEventTag.REVISION_TREE_CHILD)
+    {
+    }
+}

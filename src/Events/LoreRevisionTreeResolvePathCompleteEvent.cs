@@ -1,0 +1,130 @@
+using System.Runtime.InteropServices;
+using LoreVcs.Types.Enums;
+
+namespace LoreVcs.Types.Events;
+
+// Maps a Rust struct that is passed inside event, field by field, in the same order. They are also blittable types!s
+[StructLayout(LayoutKind.Sequential)]
+internal struct _LoreRevisionTreeResolvePathCompleteEventData
+{
+    /// <summary>
+    /// Sequential layout: id, node_id, error_code in this order, matching the native struct.
+    /// </summary>
+    private ulong id;
+    private uint node_id;
+    private LoreErrorCode error_code;
+    
+    public ulong Id => id;
+
+    public uint NodeId => node_id;
+
+    public LoreErrorCode ErrorCode => error_code;
+}
+
+// A wrapper class that exposes the properties of the LoreRevisionTreeResolvePathCompleteEventData struct
+// using properties that manually marshal the data when it is accessed. It is a readonly wrapper.
+public sealed class LoreRevisionTreeResolvePathCompleteEventDataFFI : IDisposable
+{
+    // pointer to the native memory this object wraps: no need to free it, since it has already
+    // been allocated by the Rust library, and will be de allocated right after this object is
+    // not needed anymore.
+    private unsafe _LoreRevisionTreeResolvePathCompleteEventData* loreEvent;
+    private bool disposed;
+    
+    // Construct the wrapper directly from the native memory pointer
+    private unsafe LoreRevisionTreeResolvePathCompleteEventDataFFI(_LoreRevisionTreeResolvePathCompleteEventData* input)
+    {
+        loreEvent = input;
+    }
+    
+    // We are using the special C# support 'unsafe' that allow us to use raw pointers: it is ok
+    // for us to create a wrapper starting from the raw pointer, because it has already been checked
+    // by the Rust code, and it is a valid pointer to our data
+    internal static unsafe LoreRevisionTreeResolvePathCompleteEventDataFFI From(_LoreRevisionTreeResolvePathCompleteEventData* input)
+        => new LoreRevisionTreeResolvePathCompleteEventDataFFI(input);
+
+    /// <summary>
+    /// Every accessor depends on this check, since the pointer is only valid during the callback.
+    /// </summary>
+    private unsafe void VerifyPropertyAccess()
+    {
+        // If we try to access the wrapped properties, the memory is not valid, so we throw a
+        // custom exception to indicate that the wrapper has not been correctly handled
+        if (disposed || loreEvent == null)
+        {
+            throw new ObjectDisposedException(
+                $"LoreEventFFI can be decoded only inside the event callback handler.");
+        }
+    }
+
+    public unsafe ulong Id
+    {
+        get
+        {
+            // Calling this method will verify that the requested property is accessible
+            VerifyPropertyAccess();
+            
+            return loreEvent->Id;
+        }
+    }
+
+    public unsafe uint NodeId
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->NodeId;
+        }
+    }
+
+    public unsafe LoreErrorCode ErrorCode
+    {
+        get
+        {
+            VerifyPropertyAccess();
+            return loreEvent->ErrorCode;
+        }
+    }
+
+    // The Clone method is useful to create a copy of all the internal data
+    // in a different object that can live outside of the native callback.
+    // This object will not be invalid after it has been used.
+    public LoreRevisionTreeResolvePathCompleteEventData Clone()
+    {
+        // All fields are plain values, so the copy needs no nested clones.
+        VerifyPropertyAccess();
+        
+        return new LoreRevisionTreeResolvePathCompleteEventData
+        {
+            Id = Id,
+            NodeId = NodeId,
+            ErrorCode = ErrorCode
+        };
+    }
+
+    public void Dispose()
+    {
+        disposed = true;
+        // loreEvent is still a valid pointer, but points to memory that will go out of scope
+        // right after the callback, so the object cannot be used afterwards
+    }
+}
+
+// Events that are not passed directly from C/C++/Rust functions have a custom object representation
+public sealed class LoreRevisionTreeResolvePathCompleteEventData : LoreEvent
+{
+    public ulong Id { get; set; }
+
+    /// <summary>
+    /// Copied as is; ErrorCode is carried next to it so callers can tell whether the lookup
+    /// succeeded.
+    /// </summary>
+    public uint NodeId { get; set; }
+
+    public LoreErrorCode ErrorCode { get; set; }
+
+    public LoreRevisionTreeResolvePathCompleteEventData()
+        : base(LoreEventTag.REVISION_TREE_RESOLVE_PATH_COMPLETE)
+    {
+    }
+}
