@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Reflection.Metadata;
 using System.Reflection.Metadata.Ecma335;
 
-using LoreVcs.Types.Abi;
 using LoreVcs.Types.Enums;
 using LoreVcs.Types.Enums;
 

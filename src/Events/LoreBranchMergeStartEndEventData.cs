@@ -11,6 +11,8 @@ namespace LoreVcs.Types.Events
         /// read in place through a pointer.
         /// </summary>
         private _LoreRevisionSyncProgressEventData stats;
+
+        [System.Diagnostics.CodeAnalysis.UnscopedRef] public ref _LoreRevisionSyncProgressEventData Stats => ref stats;
         private LoreHash signature;
         /// <summary>
         /// Stored as one byte and converted on read, so any nonzero value means true.

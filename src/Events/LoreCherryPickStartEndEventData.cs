@@ -11,6 +11,8 @@ namespace LoreVcs.Types.Events
         /// has_conflicts.
         /// </summary>
         private _LoreRevisionSyncProgressEventData stats;
+
+        [System.Diagnostics.CodeAnalysis.UnscopedRef] public ref _LoreRevisionSyncProgressEventData Stats => ref stats;
         private LoreHash signature;
         private byte has_conflicts;
 

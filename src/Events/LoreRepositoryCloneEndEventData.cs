@@ -95,10 +95,7 @@ public sealed class LoreRepositoryCloneEndEventData : LoreEvent
 
 	public byte[] Revision { get; set; } = [];
 
-	/// <summary>
-	/// Left null until a creator such as Clone assigns it.
-	/// </summary>
-	public LoreRepositoryCloneCountData Count { get; set; } = null!;
+	public LoreRepositoryCloneCountData Count { get; set; }
 
     public LoreRepositoryCloneEndEventData()
 		: base(LoreEventTag.REPOSITORY_CLONE_END)

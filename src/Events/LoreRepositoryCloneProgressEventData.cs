@@ -4,11 +4,7 @@ namespace LoreVcs.Types.Events;
 
 public sealed class LoreRepositoryCloneProgressEventData : LoreEvent
 {
-	/// <summary>
-	/// Declared null! so an object built with new() has no count until the creator assigns one;
-	/// reading it first yields null.
-	/// </summary>
-	public LoreRepositoryCloneCountData Count { get; set; } = null!;
+	public LoreRepositoryCloneCountData Count { get; set; }
 
     public LoreRepositoryCloneProgressEventData()
 		: base(LoreEventTag.REPOSITORY_CLONE_PROGRESS)

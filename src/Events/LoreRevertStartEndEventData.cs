@@ -10,6 +10,8 @@ namespace LoreVcs.Types.Events
         /// Stats comes first. Its size sets the offsets of the fields after it.
         /// </summary>
         private _LoreRevisionSyncProgressEventData stats;
+
+        [System.Diagnostics.CodeAnalysis.UnscopedRef] public ref _LoreRevisionSyncProgressEventData Stats => ref stats;
         private LoreHash signature;
         private byte has_conflicts;
 

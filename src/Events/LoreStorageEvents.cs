@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using LoreVcs.Types.Enums;
-using LoreVcs.Types.VcsTypes.ParameterTypes;
 
 namespace LoreVcs.Types.Events
 {

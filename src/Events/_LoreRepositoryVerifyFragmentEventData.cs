@@ -15,7 +15,7 @@ internal unsafe struct _LoreRepositoryVerifyFragmentEventData
 	private uint entry_count;
 	private uint packfile_entry_count;
 	private uint match_count;
-	private _LoreRepositoryVerifyFragmentMatchEventDataArray matches;
+	internal _LoreRepositoryVerifyFragmentMatchEventDataArray Matches;
 	private LoreString error;
 
 	public readonly LoreHash Hash => hash;

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Threading.Channels;
 using System.Threading.Tasks;
 using LoreVcs.Types.Args;
-using LoreVcs.Types.Results;
 using LoreVcs.Types;
 
 namespace LoreVcs.Interop;

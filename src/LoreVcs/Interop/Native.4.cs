@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace LoreVcs.Interop;
 
-public static partial class Native
+public static unsafe partial class Native
 {
     #region Layer command wrappers
 

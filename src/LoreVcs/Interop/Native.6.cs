@@ -1,10 +1,8 @@
 // -------------DO NOT MODIFY, GENERATED FILE------------------------
 namespace LoreVcs.Interop;
-using LoreVcs.Callbacks;
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
-using LoreVcs.Types.Error;
-using LoreVcs.Types.Status;
+using LoreVcs.Types.Enums;
 using System.Runtime.InteropServices;
 
 public static partial class Native {
@@ -39,7 +37,7 @@ public static partial class Native {
             callbackHandle.Free();
             // Colliding keys are reported as an internal error code rather than an exception,
             // matching the int return contract of the blocking methods.
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         // The native side gets the handle in place of the caller's context, and a shared handler
         // in place of the caller's delegate. The caller's context and delegate are reached through
@@ -115,7 +113,7 @@ public static partial class Native {
             Console.Error.WriteLine("Colliding callback handle.");
             // Freed because registration failed and nothing else refers to the handle.
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -177,7 +175,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -236,7 +234,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -293,7 +291,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -350,7 +348,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -407,7 +405,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -464,7 +462,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -522,7 +520,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -580,7 +578,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -637,7 +635,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -694,7 +692,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -751,7 +749,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,
@@ -810,7 +808,7 @@ public static partial class Native {
         if (!addHandleSuccessful) {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return (int)LoreResult.LoreInternalError;
+            return (int)LoreErrorCode.INTERNAL;
         }
         var eventCallbackConfig = new _LoreEventCallbackConfig {
             userContext = handle,

@@ -1,0 +1,1 @@
+int lore_stand_in_placeholder;
