@@ -64,13 +64,14 @@ public static partial class Native
             // completes only when the native side reports COMPLETE.
             handle.Item2.TrySetResult((*loreEvent).Complete.Status);
         }
-        // END is treated as the last event for a command. Freeing the handle and removing the
-        // entry here releases the rooted delegate. Any event that arrives after this no longer
+        // END is treated as the last event for a command. Removing the entry, then freeing the
+        // handle, releases the rooted delegate; in that order a handle allocated meanwhile on
+        // another thread cannot meet the stale entry. Any event that arrives after this no longer
         // resolves at the lookup above.
         if ((*loreEvent).Tag == LoreEventTag.END)
         {
-            gcHandle.Free();
             handles.TryRemove(handleId, out _);
+            gcHandle.Free();
         }
     }
 
