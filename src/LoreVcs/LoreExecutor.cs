@@ -21,6 +21,7 @@ public sealed class LoreExecutor<LoreArgs>
     private HashSet<LoreEventTag> filterTags = new();
     private Channel<LoreEvent> channel;
     private List<LoreEvent> collectedEvents = new();
+    private TaskCompletionSource collectEnded = new(TaskCreationOptions.RunContinuationsAsynchronously);
     private ulong userContext;
     private bool terminated;
 
@@ -108,6 +109,11 @@ public sealed class LoreExecutor<LoreArgs>
 
         if (filterTags.Count > 0 && !filterTags.Contains(loreEvent.Tag))
         {
+            if (loreEvent.Tag == LoreEventTag.END)
+            {
+                collectEnded.TrySetResult();
+            }
+
             return;
         }
 
@@ -116,6 +122,12 @@ public sealed class LoreExecutor<LoreArgs>
         // The event is cloned before it is stored, so the list keeps a copy independent of the
         // engine's event object.
         collectedEvents.Add(loreEvent.Clone());
+
+        // END, which follows COMPLETE, is the last event: CollectAsync returns only after it.
+        if (loreEvent.Tag == LoreEventTag.END)
+        {
+            collectEnded.TrySetResult();
+        }
     }
 
     public List<LoreEvent> Collect()
@@ -152,6 +164,7 @@ public sealed class LoreExecutor<LoreArgs>
         };
 
         await functionAsync(in globalArgs, in args, config).Task;
+        await collectEnded.Task;
 
         return collectedEvents;
     }

@@ -107,10 +107,10 @@ public class ExecutorTests
     public void TheGlobalCallbackSeesEveryEventEvenFilteredOnes()
     {
         var seen = new List<LoreEventTag>();
-        Lore.GlobalCallback = (e, _) => seen.Add(e.Tag);
+        Lore.GlobalCallback = (e, context) => { if (context == 7) seen.Add(e.Tag); };
         try
         {
-            var kept = List().FilterByType(new[] { LoreEventTag.END }).Collect();
+            var kept = List().UserContext(7).FilterByType(new[] { LoreEventTag.END }).Collect();
             Assert.Single(kept);
         }
         finally
