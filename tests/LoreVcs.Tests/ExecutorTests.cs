@@ -35,9 +35,9 @@ public class ExecutorTests
     [Fact]
     public async Task WaitAsyncCompletesWithTheStatus()
     {
-        var tags = new List<LoreEventTag>();
-        Assert.Equal(0, await Create(Unique("wait-async")).Callback((e, _) => tags.Add(e.Tag)).WaitAsync());
-        Assert.Contains(LoreEventTag.BRANCH_CREATE, tags);
+        var created = false;
+        Assert.Equal(0, await Create(Unique("wait-async")).Callback((e, _) => created |= e.Tag == LoreEventTag.BRANCH_CREATE).WaitAsync());
+        Assert.True(created);
     }
 
     [Fact]
