@@ -68,7 +68,10 @@ public struct LoreBranchDiffNodeData : IDisposable
 
 	public LoreBranchDiffNodeData Clone ()
 	{
-		return this;
+		// The copy gets its own string, so it stays readable once the event's memory is gone.
+		var clone = this;
+		clone.path = (LoreString)this.Path;
+		return clone;
 	}
 
 	public void Dispose ()
@@ -98,7 +101,10 @@ public struct LoreBranchSwitchData : IDisposable
 
 	public LoreBranchSwitchData Clone ()
 	{
-		return this;
+		// The copy gets its own string, so it stays readable once the event's memory is gone.
+		var clone = this;
+		clone.name = (LoreString)this.Name;
+		return clone;
 	}
 
 	public void Dispose ()
@@ -310,7 +316,10 @@ public struct LoreRevisionTreeRootInfoData : IDisposable
 
 	public LoreRevisionTreeRootInfoData Clone ()
 	{
-		return this;
+		// The copy gets its own string, so it stays readable once the event's memory is gone.
+		var clone = this;
+		clone.author_identity = (LoreString)this.AuthorIdentity;
+		return clone;
 	}
 
 	public void Dispose ()

@@ -38,7 +38,7 @@ public sealed class LoreBranchDiffChangeEventDataFFI : IDisposable
         // Copies the node by value; any pointers inside it still refer to engine memory after the
         // callback.
         return new LoreBranchDiffChangeEventData {
-            Change = Change
+            Change = Change.Clone()
         };
     }
     /// <summary>Releases the data pointed to by the current object.</summary>

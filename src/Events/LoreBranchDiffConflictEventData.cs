@@ -43,8 +43,8 @@ public sealed class LoreBranchDiffConflictEventDataFFI : IDisposable
         // Both sides are copied by value; any native pointers inside the nodes are not
         // deep-copied.
         return new LoreBranchDiffConflictEventData {
-            SourceChange = SourceChange,
-            TargetChange = TargetChange
+            SourceChange = SourceChange.Clone(),
+            TargetChange = TargetChange.Clone()
         };
     }
     /// <summary>Releases the data pointed to by the current object.</summary>

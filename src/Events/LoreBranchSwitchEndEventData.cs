@@ -57,7 +57,7 @@ namespace LoreVcs.Types.Events
             this.VerifyPropertyAccess();
             return new LoreBranchSwitchEndEventData
             {
-                Branch = this.Branch,
+                Branch = this.Branch.Clone(),
             };
         }
 

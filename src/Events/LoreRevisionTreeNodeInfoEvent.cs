@@ -195,7 +195,7 @@ public sealed class LoreRevisionTreeNodeInfoEventDataFFI : IDisposable
             Size = Size,
             Address = Address.Clone(),
             FileId = FileId.Data,
-            RootInfo = RootInfo
+            RootInfo = RootInfo.Clone()
         };
     }
 

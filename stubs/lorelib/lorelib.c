@@ -329,7 +329,7 @@ static int h_branch_reset(Ctx* c) {
     Branch* b = held_branch(c, a->branch);
     if (!b) return c->status;
     _LoreBranchResetEventData* e = echo(c, "BRANCH_RESET", -1);
-    e->id = b->id;
+    e->id = b->id; e->name = sdup(c, a->branch);
     return 0;
 }
 static int h_branch_switch(Ctx* c) {
