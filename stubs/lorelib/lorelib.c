@@ -795,6 +795,15 @@ static int h_commit(Ctx* c) {
     p->count.discovery_complete = e->count.discovery_complete = 1;
     return 0;
 }
+/* Merge and revert start: the statistics count the one revision that the input names. */
+static int h_sync_start(Ctx* c) {
+    script(c, c->op->script);
+    /* Both START_END payloads begin with their statistics. */
+    _LoreRevisionSyncProgressEventData* stats = (void*)((uint8_t*)c->events[c->n_events - 1] + 8);
+    stats->file_update = stats->file_update_total = list_count(c);
+    stats->discovery_complete = 1;
+    return 0;
+}
 static int h_revision_info(Ctx* c) {
     ARGS(LoreRevisionInfoArgs);
     script(c, a->delta ? "REVISION_INFO REVISION_INFO_DELTA" : "REVISION_INFO");
@@ -955,7 +964,7 @@ static const Op OPS[] = {
     { "branch_metadata_set", &D_LoreBranchMetadataSetArgs, "branch keys", "keys", NULL, h_metadata_set },
     { "branch_metadata_get", &D_LoreBranchMetadataGetArgs, "branch key", NULL, NULL, h_metadata_get },
     { "branch_metadata_clear", &D_LoreBranchMetadataClearArgs, "branch", NULL, NULL, h_metadata_clear },
-    { "branch_merge_start", &D_LoreBranchMergeStartArgs, "branch", NULL, "BRANCH_MERGE_START_BEGIN BRANCH_MERGE_START_END", NULL },
+    { "branch_merge_start", &D_LoreBranchMergeStartArgs, "branch", NULL, "BRANCH_MERGE_START_BEGIN BRANCH_MERGE_START_END", h_sync_start },
     { "branch_merge_into", &D_LoreBranchMergeIntoArgs, "branch", NULL, "BRANCH_MERGE_INTO_FILE_BEGIN BRANCH_MERGE_INTO_FILE BRANCH_MERGE_INTO_FILE_END BRANCH_MERGE_INTO_FRAGMENT_BEGIN BRANCH_MERGE_INTO_FRAGMENT_PROGRESS BRANCH_MERGE_INTO_FRAGMENT_END BRANCH_MERGE_INTO_SYNC_BEGIN BRANCH_MERGE_INTO_SYNC_END BRANCH_MERGE_INTO_REVISION", NULL },
     { "branch_merge_abort", &D_LoreBranchMergeAbortArgs, NULL, NULL, "BRANCH_MERGE_ABORT_BEGIN BRANCH_MERGE_ABORT_END", NULL },
     { "branch_merge_resolve", &D_LoreBranchMergeResolveArgs, "paths", "paths", "BRANCH_MERGE_RESOLVE_FILE* BRANCH_MERGE_RESOLVE_REVISION", NULL },
@@ -963,7 +972,7 @@ static const Op OPS[] = {
     { "branch_merge_resolve_theirs", &D_LoreBranchMergeResolveTheirsArgs, "paths", "paths", "BRANCH_MERGE_RESOLVE_FILE* BRANCH_MERGE_RESOLVE_REVISION", NULL },
     { "branch_merge_unresolve", &D_LoreBranchMergeUnresolveArgs, "paths", "paths", "BRANCH_MERGE_UNRESOLVE_FILE* BRANCH_MERGE_UNRESOLVE_REVISION", NULL },
     { "branch_merge_restart", &D_LoreBranchMergeRestartArgs, "paths", "paths", "BRANCH_MERGE_CONFLICT_FILE*", NULL },
-    { "revision_revert", &D_LoreRevisionRevertArgs, "revision", NULL, "REVERT_START_BEGIN REVERT_START_END", NULL },
+    { "revision_revert", &D_LoreRevisionRevertArgs, "revision", NULL, "REVERT_START_BEGIN REVERT_START_END", h_sync_start },
     { "revision_revert_abort", &D_LoreRevisionRevertAbortArgs, NULL, NULL, "REVERT_ABORT_BEGIN REVERT_ABORT_END", NULL },
     { "revision_revert_resolve", &D_LoreRevisionRevertResolveArgs, "paths", "paths", "REVERT_RESOLVE_FILE* REVERT_RESOLVE_REVISION", NULL },
     { "revision_revert_resolve_mine", &D_LoreRevisionRevertResolveMineArgs, "paths", "paths", "REVERT_RESOLVE_FILE* REVERT_RESOLVE_REVISION", NULL },
