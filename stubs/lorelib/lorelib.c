@@ -364,6 +364,28 @@ static int h_path_pair(Ctx* c) {
     e->action = strstr(c->op->name, "copy") ? 4 : 3;
     return 0;
 }
+/* Stage, unstage and reset: their counts are of the files asked for (moved, for a move). */
+static int h_file_counts(Ctx* c) {
+    int move = !strcmp(c->op->name, "file_stage_move");
+    if (move) h_path_pair(c); else script(c, c->op->script);
+    uint64_t n = list_count(c);
+    for (int i = 0; i < c->n_events; i++) {
+        uint32_t tag = *(uint32_t*)c->events[i];
+        void* p = (uint8_t*)c->events[i] + 8;
+        if (tag == tag_info("FILE_STAGE_PROGRESS")->value || tag == tag_info("FILE_STAGE_END")->value) {
+            LoreFileStageCountData* k = p; memset(k, 0, sizeof *k);
+            if (move) k->file_move_count = n; else k->file_modify_count = n;
+            k->total_count = n;
+        } else if (tag == tag_info("FILE_UNSTAGE_PROGRESS")->value || tag == tag_info("FILE_UNSTAGE_END")->value) {
+            LoreFileUnstageCountData* k = p; memset(k, 0, sizeof *k);
+            k->file_unstaged_count = k->total_count = n;
+        } else if (tag == tag_info("FILE_RESET_PROGRESS")->value || tag == tag_info("FILE_RESET_END")->value) {
+            LoreFileResetCountData* k = p; memset(k, 0, sizeof *k);
+            k->file_reset_count = n;
+        }
+    }
+    return 0;
+}
 
 /* ---------- logins ---------- */
 typedef struct { char *auth_url, *resource, *user_id, *token; uint64_t expires; } Login;
@@ -979,15 +1001,15 @@ static const Op OPS[] = {
     { "revision_revert_resolve_theirs", &D_LoreRevisionRevertResolveTheirsArgs, "paths", "paths", "REVERT_RESOLVE_FILE* REVERT_RESOLVE_REVISION", NULL },
     { "revision_revert_unresolve", &D_LoreRevisionRevertUnresolveArgs, "paths", "paths", "REVERT_UNRESOLVE_FILE* REVERT_UNRESOLVE_REVISION", NULL },
     { "revision_revert_restart", &D_LoreRevisionRevertRestartArgs, "paths", "paths", "REVERT_CONFLICT_FILE*", NULL },
-    { "file_stage", &D_LoreFileStageArgs, "paths", "paths", "FILE_STAGE_BEGIN FILE_STAGE_FILE* FILE_STAGE_PROGRESS FILE_STAGE_REVISION FILE_STAGE_END", NULL },
-    { "file_stage_merge", &D_LoreFileStageMergeArgs, "paths", "paths", "FILE_STAGE_BEGIN FILE_STAGE_FILE* FILE_STAGE_PROGRESS FILE_STAGE_REVISION FILE_STAGE_END", NULL },
-    { "file_stage_move", &D_LoreFileStageMoveArgs, "from_path to_path", NULL, "FILE_STAGE_BEGIN FILE_STAGE_FILE FILE_STAGE_PROGRESS FILE_STAGE_REVISION FILE_STAGE_END", h_path_pair },
-    { "file_unstage", &D_LoreFileUnstageArgs, "paths", "paths", "FILE_UNSTAGE_BEGIN FILE_UNSTAGE_FILE* FILE_UNSTAGE_PROGRESS FILE_UNSTAGE_REVISION FILE_UNSTAGE_END", NULL },
+    { "file_stage", &D_LoreFileStageArgs, "paths", "paths", "FILE_STAGE_BEGIN FILE_STAGE_FILE* FILE_STAGE_PROGRESS FILE_STAGE_REVISION FILE_STAGE_END", h_file_counts },
+    { "file_stage_merge", &D_LoreFileStageMergeArgs, "paths", "paths", "FILE_STAGE_BEGIN FILE_STAGE_FILE* FILE_STAGE_PROGRESS FILE_STAGE_REVISION FILE_STAGE_END", h_file_counts },
+    { "file_stage_move", &D_LoreFileStageMoveArgs, "from_path to_path", NULL, "FILE_STAGE_BEGIN FILE_STAGE_FILE FILE_STAGE_PROGRESS FILE_STAGE_REVISION FILE_STAGE_END", h_file_counts },
+    { "file_unstage", &D_LoreFileUnstageArgs, "paths", "paths", "FILE_UNSTAGE_BEGIN FILE_UNSTAGE_FILE* FILE_UNSTAGE_PROGRESS FILE_UNSTAGE_REVISION FILE_UNSTAGE_END", h_file_counts },
     { "file_dirty", &D_LoreFileDirtyArgs, "paths", "paths", "FILE_STAGE_FILE*", NULL },
     { "file_dirty_copy", &D_LoreFileDirtyCopyArgs, "from_path to_path", NULL, "FILE_STAGE_FILE", h_path_pair },
     { "file_dirty_move", &D_LoreFileDirtyMoveArgs, "from_path to_path", NULL, "FILE_STAGE_FILE", h_path_pair },
-    { "file_reset", &D_LoreFileResetArgs, "paths", "paths", "FILE_RESET_BEGIN FILE_RESET_FILE* FILE_RESET_PROGRESS FILE_RESET_END", NULL },
-    { "file_reset_to_last_merged", &D_LoreFileResetToLastMergedArgs, "paths", "paths", "FILE_RESET_BEGIN FILE_RESET_FILE* FILE_RESET_PROGRESS FILE_RESET_END", NULL },
+    { "file_reset", &D_LoreFileResetArgs, "paths", "paths", "FILE_RESET_BEGIN FILE_RESET_FILE* FILE_RESET_PROGRESS FILE_RESET_END", h_file_counts },
+    { "file_reset_to_last_merged", &D_LoreFileResetToLastMergedArgs, "paths", "paths", "FILE_RESET_BEGIN FILE_RESET_FILE* FILE_RESET_PROGRESS FILE_RESET_END", h_file_counts },
     { "file_info", &D_LoreFileInfoArgs, "paths", "paths", "FILE_INFO*", NULL },
     { "file_hash", &D_LoreFileHashArgs, "paths", "paths", "FILE_HASH*", NULL },
     { "file_history", &D_LoreFileHistoryArgs, "path", NULL, "FILE_HISTORY", NULL },
