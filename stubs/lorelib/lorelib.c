@@ -798,6 +798,20 @@ static int h_verify_state(Ctx* c) {
     script(c, "REPOSITORY_VERIFY_FRAGMENT_MATCH REPOSITORY_VERIFY_FRAGMENT_REMOTE REPOSITORY_VERIFY_STATE_END");
     return 0;
 }
+/* Repository data and status: the URL asked for, the repository's path, the files counted. */
+static int h_repository(Ctx* c) {
+    script(c, c->op->script);
+    _LoreRepositoryDataEventData* data = last(c, "REPOSITORY_DATA");
+    if (data && !strcmp(c->op->name, "repository_info")) data->remote_url = sdup(c, ((const LoreRepositoryInfoArgs*)c->args)->repository_url);
+    if (data) { data->name = sdup(c, c->globals->repository_path); digest(data->name.ptr, data->name.len, data->id.data, 16); }
+    _LoreRepositoryCreateEventData* created = last(c, "REPOSITORY_CREATE");
+    if (created) created->path = sdup(c, c->globals->repository_path);
+    _LoreRepositoryCloneBeginEventData* clone = last(c, "REPOSITORY_CLONE_BEGIN");
+    if (clone) clone->path = sdup(c, c->globals->repository_path);
+    _LoreRepositoryStatusCountEventData* count = last(c, "REPOSITORY_STATUS_COUNT");
+    if (count) count->files = list_count(c);
+    return 0;
+}
 /* A commit's revision is the digest of its message with its link and layer paths and messages. */
 static int h_commit(Ctx* c) {
     const Field* lp = field(c->op->args, "link_paths");
@@ -1037,15 +1051,15 @@ static const Op OPS[] = {
     { "lock_file_status", &D_LoreLockFileStatusArgs, "paths", "paths", NULL, h_lock_status },
     { "notification_subscribe", &D_LoreNotificationSubscribeArgs, NULL, NULL, NULL, h_notification },
     { "notification_unsubscribe", &D_LoreNotificationUnsubscribeArgs, NULL, NULL, NULL, h_notification },
-    { "repository_create", &D_LoreRepositoryCreateArgs, "repository_url", NULL, "REPOSITORY_CREATE", NULL },
-    { "repository_clone", &D_LoreRepositoryCloneArgs, "repository_url", "root_files", "REPOSITORY_CLONE_BEGIN REPOSITORY_CLONE_PROGRESS REPOSITORY_CLONE_END", NULL },
-    { "repository_info", &D_LoreRepositoryInfoArgs, NULL, NULL, "REPOSITORY_DATA", NULL },
+    { "repository_create", &D_LoreRepositoryCreateArgs, "repository_url", NULL, "REPOSITORY_CREATE", h_repository },
+    { "repository_clone", &D_LoreRepositoryCloneArgs, "repository_url", "root_files", "REPOSITORY_CLONE_BEGIN REPOSITORY_CLONE_PROGRESS REPOSITORY_CLONE_END", h_repository },
+    { "repository_info", &D_LoreRepositoryInfoArgs, NULL, NULL, "REPOSITORY_DATA", h_repository },
     { "repository_list", &D_LoreRepositoryListArgs, NULL, NULL, "REPOSITORY_LIST_ENTRY", NULL },
     { "repository_config_get", &D_LoreRepositoryConfigGetArgs, "key", NULL, "REPOSITORY_CONFIG_GET", NULL },
-    { "repository_update_path", &D_LoreRepositoryUpdatePathArgs, NULL, NULL, "REPOSITORY_DATA", NULL },
+    { "repository_update_path", &D_LoreRepositoryUpdatePathArgs, NULL, NULL, "REPOSITORY_DATA", h_repository },
     { "repository_instance_list", &D_LoreRepositoryInstanceListArgs, NULL, NULL, "REPOSITORY_INSTANCE", NULL },
     { "repository_instance_prune", &D_LoreRepositoryInstancePruneArgs, NULL, NULL, "REPOSITORY_INSTANCE", NULL },
-    { "repository_status", &D_LoreRepositoryStatusArgs, NULL, "paths", "REPOSITORY_STATUS_REVISION REPOSITORY_STATUS_FILE* REPOSITORY_STATUS_COUNT REPOSITORY_STATUS_SUMMARY", NULL },
+    { "repository_status", &D_LoreRepositoryStatusArgs, NULL, "paths", "REPOSITORY_STATUS_REVISION REPOSITORY_STATUS_FILE* REPOSITORY_STATUS_COUNT REPOSITORY_STATUS_SUMMARY", h_repository },
     { "repository_dump", &D_LoreRepositoryDumpArgs, NULL, NULL, "REPOSITORY_DUMP_BEGIN REPOSITORY_STATE_DUMP REPOSITORY_STATE_DUMP_NODE REPOSITORY_DUMP_END", NULL },
     { "repository_verify_state", &D_LoreRepositoryVerifyStateArgs, NULL, NULL, NULL, h_verify_state },
     { "repository_store_immutable_query", &D_LoreRepositoryStoreImmutableQueryArgs, "address", NULL, "REPOSITORY_STORE_IMMUTABLE_QUERY", NULL },
