@@ -937,8 +937,7 @@ static int h_storage(Ctx* c) {
                 const LoreStoragePutItem* p = (const void*)item;
                 if (check) continue;
                 Item* it = put_item(handle, p->partition, p->context, p->data.ptr, p->data.len);
-                LoreStoragePutItem* e = echo(c, "STORAGE_PUT_ITEM_COMPLETE", (long)i);
-                ((_LoreStoragePutItemCompleteEventData*)(void*)e)->address = address_of(it);
+                ((_LoreStoragePutItemCompleteEventData*)echo(c, "STORAGE_PUT_ITEM_COMPLETE", (long)i))->address = address_of(it);
                 continue;
             }
             if (!strcmp(op, "put_file")) {
