@@ -484,12 +484,26 @@ static Meta* find_meta(const char* scope, LoreString key) {
     for (int i = 0; i < n_metas; i++) if (!strcmp(metas[i].scope, scope) && eqs(key, metas[i].key)) return &metas[i];
     return NULL;
 }
+static Meta* meta_store(const char* scope, LoreString key, LoreString v, uint32_t format, uint64_t number) {
+    Meta* m = find_meta(scope, key);
+    if (!m) { grow((void**)&metas, n_metas, sizeof(Meta)); m = &metas[n_metas++]; m->scope = keep(view(scope)); m->key = keep(key); }
+    free(m->data);
+    m->tag = format == 0 ? 2 : format == 1 ? 5 : 6;
+    if (format == 1) { m->data = malloc(8); memcpy(m->data, &number, 8); m->len = 8; }
+    else { m->data = (uint8_t*)keep(v); m->len = v.len; }
+    return m;
+}
+static LoreMetadata meta_value(Ctx* c, Meta* m) {
+    LoreMetadata value; memset(&value, 0, sizeof value);
+    value.tag = m->tag;
+    if (m->tag == 5) memcpy(&value.value.numeric, m->data, 8);
+    else value.value.string_ = str(c, (const char*)m->data, m->len);
+    return value;
+}
 static void meta_event(Ctx* c, Meta* m) {
     _LoreMetadataEventData* e = event(c, "METADATA");
     e->key = cstr(c, m->key);
-    e->value.tag = m->tag;
-    if (m->tag == 5) memcpy(&e->value.value.numeric, m->data, 8);
-    else e->value.value.string_ = str(c, (const char*)m->data, m->len);
+    e->value = meta_value(c, m);
 }
 /* Stores keys[from, from + n) with their values and formats; 0 when a value does not parse. */
 static int meta_set(Ctx* c, const char* scope, const LoreStringArray* keys, const LoreStringArray* values, const LoreMetadataTypeArray* formats, size_t from, size_t n, int check) {
@@ -499,14 +513,7 @@ static int meta_set(Ctx* c, const char* scope, const LoreStringArray* keys, cons
         char buf[32]; char* end = NULL; unsigned long long number = 0;
         if (format == 1) { snprintf(buf, sizeof buf, "%.*s", (int)(v.len > 30 ? 30 : v.len), v.ptr); number = strtoull(buf, &end, 10); }
         if (format == 1 && (!v.len || v.len > 30 || *end)) { fail_s(c, 1, "value of %s is not numeric", keys->ptr[i]); return 0; }
-        if (check) continue;
-        Meta* m = find_meta(scope, keys->ptr[i]);
-        if (!m) { grow((void**)&metas, n_metas, sizeof(Meta)); m = &metas[n_metas++]; m->scope = keep(view(scope)); m->key = keep(keys->ptr[i]); }
-        free(m->data);
-        m->tag = format == 0 ? 2 : format == 1 ? 5 : 6;
-        if (format == 1) { m->data = malloc(8); memcpy(m->data, &(uint64_t){ number }, 8); m->len = 8; }
-        else { m->data = (uint8_t*)keep(v); m->len = v.len; }
-        meta_event(c, m);
+        if (!check) meta_event(c, meta_store(scope, keys->ptr[i], v, format, number));
     }
     return 1;
 }
@@ -977,6 +984,148 @@ static int h_storage(Ctx* c) {
     return 0;
 }
 
+
+/* ---------- revision trees ---------- */
+typedef struct { char* name; uint32_t parent, kind; int16_t mode; uint64_t size; LoreAddress address; int alive; } Node;
+typedef struct { uint64_t handle; Node* nodes; int n_nodes; uint64_t created; } Tree;
+static Tree* trees; static int n_trees; static uint64_t next_tree = 1;
+
+typedef struct { uint64_t id; LoreRevisionTree handle; } TreeArgs;
+
+static Node* held_node(Ctx* c, Tree* t, uint32_t id) {
+    if (id < (uint32_t)t->n_nodes && t->nodes[id].alive) return &t->nodes[id];
+    char what[32]; snprintf(what, sizeof what, "%u", id);
+    fail(c, 2, "node %s not found", what);
+    return NULL;
+}
+static int node_path(Tree* t, uint32_t id, char* out, size_t size) {
+    if (id == 0) { out[0] = 0; return 0; }
+    int n = node_path(t, t->nodes[id].parent, out, size);
+    return n + snprintf(out + n, size > (size_t)n ? size - n : 0, "%s%s", n ? "/" : "", t->nodes[id].name);
+}
+static uint32_t add_node(Tree* t, uint32_t parent, LoreString name, uint32_t kind) {
+    grow((void**)&t->nodes, t->n_nodes, sizeof(Node));
+    Node* n = &t->nodes[t->n_nodes];
+    n->name = keep(name); n->parent = parent; n->kind = kind; n->alive = 1;
+    return (uint32_t)t->n_nodes++;
+}
+static void child_event(Ctx* c, const char* tag, Tree* t, uint32_t id) {
+    _LoreRevisionTreeChildEventData* e = event(c, tag);
+    Node* n = &t->nodes[id];
+    e->id = ((const TreeArgs*)c->args)->id; e->node_id = id; e->name = cstr(c, n->name); e->parent_id = n->parent;
+    e->kind = n->kind; e->mode = n->mode; e->size = n->size; e->address = n->address;
+}
+static int h_tree_load(Ctx* c) {
+    ARGS(LoreRevisionTreeLoadArgs);
+    int open = 0;
+    for (int i = 0; i < n_stores; i++) open |= stores[i] == a->store.handle_id;
+    if (!open) return fail(c, 2, "%s is not an open storage handle", "store");
+    grow((void**)&trees, n_trees, sizeof(Tree));
+    Tree* t = &trees[n_trees++];
+    t->handle = next_tree++; t->created = now();
+    add_node(t, 0, (LoreString){ "", 0 }, 0);
+    ((_LoreRevisionTreeLoadedEventData*)event(c, "REVISION_TREE_LOADED"))->handle_id = t->handle;
+    return 0;
+}
+/* Every revision tree op but load: the tree must be loaded; each acts on its nodes. */
+static int h_tree(Ctx* c) {
+    const TreeArgs* h = c->args;
+    int ti = -1;
+    for (int i = 0; i < n_trees; i++) if (trees[i].handle == h->handle.handle_id) ti = i;
+    if (ti < 0) return fail(c, 2, "%s is not a loaded revision tree", "handle");
+    Tree* t = &trees[ti];
+    const char* op = c->op->name + 14;
+    char scope[64]; snprintf(scope, sizeof scope, "tree:%llu", (unsigned long long)t->handle);
+    if (!strcmp(op, "add")) {
+        ARGS(LoreRevisionTreeAddArgs);
+        if (!held_node(c, t, a->parent_node_id)) return c->status;
+        uint32_t id = add_node(t, a->parent_node_id, a->name, a->kind);
+        t->nodes[id].mode = a->mode; t->nodes[id].size = a->size; t->nodes[id].address = a->address;
+        ((_LoreRevisionTreeAddCompleteEventData*)echo(c, "REVISION_TREE_ADD_COMPLETE", -1))->node_id = id;
+    } else if (!strcmp(op, "modify")) {
+        ARGS(LoreRevisionTreeModifyArgs);
+        Node* n = held_node(c, t, a->node_id);
+        if (!n) return c->status;
+        n->mode = a->mode; n->size = a->size; n->address = a->address;
+        echo(c, "REVISION_TREE_MODIFY_COMPLETE", -1);
+    } else if (!strcmp(op, "move")) {
+        ARGS(LoreRevisionTreeMoveArgs);
+        Node* n = held_node(c, t, a->node_id);
+        if (!n || !held_node(c, t, a->destination_parent_id)) return c->status;
+        n->parent = a->destination_parent_id;
+        if (a->dst_name.len) { free(n->name); n->name = keep(a->dst_name); }
+        echo(c, "REVISION_TREE_MOVE_COMPLETE", -1);
+    } else if (!strcmp(op, "delete")) {
+        ARGS(LoreRevisionTreeDeleteArgs);
+        if (!a->node_id) return fail(c, 1, "%s cannot be deleted", "the root node");
+        if (!held_node(c, t, a->node_id)) return c->status;
+        t->nodes[a->node_id].alive = 0;
+        for (int changed = 1; changed;) {
+            changed = 0;
+            for (int i = 1; i < t->n_nodes; i++) if (t->nodes[i].alive && !t->nodes[t->nodes[i].parent].alive) { t->nodes[i].alive = 0; changed = 1; }
+        }
+        echo(c, "REVISION_TREE_DELETE_COMPLETE", -1);
+    } else if (!strcmp(op, "list_children")) {
+        ARGS(LoreRevisionTreeListChildrenArgs);
+        if (!held_node(c, t, a->parent_node_id)) return c->status;
+        for (int i = 1; i < t->n_nodes; i++) if (t->nodes[i].alive && t->nodes[i].parent == a->parent_node_id) child_event(c, "REVISION_TREE_CHILD", t, (uint32_t)i);
+    } else if (!strcmp(op, "node_info")) {
+        ARGS(LoreRevisionTreeNodeInfoArgs);
+        if (!held_node(c, t, a->node_id)) return c->status;
+        child_event(c, "REVISION_TREE_NODE_INFO", t, a->node_id);
+        _LoreRevisionTreeNodeInfoEventData* e = last(c, "REVISION_TREE_NODE_INFO");
+        char path[1024]; node_path(t, a->node_id, path, sizeof path);
+        digest(path, strlen(path), e->file_id.data, 16);
+        e->root_info.is_root = a->node_id == 0; e->root_info.creation_timestamp = (int64_t)t->created;
+        e->root_info.author_identity = sdup(c, c->globals->identity);
+        for (int i = 0; i < n_metas; i++) e->root_info.metadata_key_count += !strcmp(metas[i].scope, scope);
+    } else if (!strcmp(op, "node_path")) {
+        ARGS(LoreRevisionTreeNodePathArgs);
+        if (!held_node(c, t, a->node_id)) return c->status;
+        char path[1024]; node_path(t, a->node_id, path, sizeof path);
+        ((_LoreRevisionTreeNodePathEventData*)echo(c, "REVISION_TREE_NODE_PATH", -1))->path = cstr(c, path);
+    } else if (!strcmp(op, "resolve_path")) {
+        ARGS(LoreRevisionTreeResolvePathArgs);
+        uint32_t at = 0;
+        for (size_t from = 0; from < a->path.len;) {
+            size_t len = 0;
+            while (from + len < a->path.len && a->path.ptr[from + len] != '/') len++;
+            int found = -1;
+            for (int i = 1; i < t->n_nodes && len; i++)
+                if (t->nodes[i].alive && t->nodes[i].parent == at && eq(view(t->nodes[i].name), (LoreString){ a->path.ptr + from, len })) found = i;
+            if (len && found < 0) return fail_s(c, 2, "path %s not found", a->path);
+            if (len) at = (uint32_t)found;
+            from += len + 1;
+        }
+        ((_LoreRevisionTreeResolvePathCompleteEventData*)echo(c, "REVISION_TREE_RESOLVE_PATH_COMPLETE", -1))->node_id = at;
+    } else if (!strcmp(op, "metadata_set")) {
+        ARGS(LoreRevisionTreeMetadataSetArgs);
+        LoreMetadataTypeArray formats = { (uint32_t*)&a->format, 1 };
+        LoreStringArray keys = { (LoreString*)&a->key, 1 }, values = { (LoreString*)&a->value, 1 };
+        if (!meta_set(c, scope, &keys, &values, &formats, 0, 1, 1)) return c->status;
+        char buf[32]; snprintf(buf, sizeof buf, "%.*s", (int)(a->value.len > 30 ? 30 : a->value.len), a->value.ptr);
+        meta_store(scope, a->key, a->value, a->format, strtoull(buf, NULL, 10));
+        echo(c, "REVISION_TREE_METADATA_SET_COMPLETE", -1);
+    } else if (!strcmp(op, "metadata_get")) {
+        ARGS(LoreRevisionTreeMetadataGetArgs);
+        Meta* m = find_meta(scope, a->key);
+        if (!m) return fail_s(c, 2, "metadata key %s not found", a->key);
+        ((_LoreRevisionTreeMetadataGetCompleteEventData*)echo(c, "REVISION_TREE_METADATA_GET_COMPLETE", -1))->value = meta_value(c, m);
+    } else if (!strcmp(op, "commit")) {
+        char text[8192]; size_t n = 0;
+        for (int i = 1; i < t->n_nodes && n < sizeof text - 1; i++) if (t->nodes[i].alive) n += snprintf(text + n, sizeof text - n, "%u/%s/%u;", t->nodes[i].parent, t->nodes[i].name, t->nodes[i].kind);
+        _LoreRevisionTreeCommitCompleteEventData* e = echo(c, "REVISION_TREE_COMMIT_COMPLETE", -1);
+        digest(text, n < sizeof text ? n : sizeof text, e->revision_hash.data, 32);
+        e->new_tip_hash = e->revision_hash;
+    } else {
+        for (int i = 0; i < t->n_nodes; i++) free(t->nodes[i].name);
+        free(t->nodes);
+        trees[ti] = trees[--n_trees];
+        echo(c, "REVISION_TREE_CLOSE_COMPLETE", -1);
+    }
+    return 0;
+}
+
 /* ---------- the operations ---------- */
 static const Op OPS[] = {
     { "auth_login_with_token", &D_LoreAuthLoginWithTokenArgs, "token", NULL, NULL, h_auth_login_with_token },
@@ -1096,6 +1245,19 @@ static const Op OPS[] = {
     { "storage_get", &D_LoreStorageGetArgs, "handle items", "items", NULL, h_storage },
     { "storage_get_file", &D_LoreStorageGetFileArgs, "handle items", "items", NULL, h_storage },
     { "storage_get_metadata", &D_LoreStorageGetMetadataArgs, "handle items", "items", NULL, h_storage },
+    { "revision_tree_load", &D_LoreRevisionTreeLoadArgs, "store", NULL, NULL, h_tree_load },
+    { "revision_tree_add", &D_LoreRevisionTreeAddArgs, "handle name", NULL, NULL, h_tree },
+    { "revision_tree_modify", &D_LoreRevisionTreeModifyArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_move", &D_LoreRevisionTreeMoveArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_delete", &D_LoreRevisionTreeDeleteArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_list_children", &D_LoreRevisionTreeListChildrenArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_node_info", &D_LoreRevisionTreeNodeInfoArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_node_path", &D_LoreRevisionTreeNodePathArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_resolve_path", &D_LoreRevisionTreeResolvePathArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_metadata_set", &D_LoreRevisionTreeMetadataSetArgs, "handle key", NULL, NULL, h_tree },
+    { "revision_tree_metadata_get", &D_LoreRevisionTreeMetadataGetArgs, "handle key", NULL, NULL, h_tree },
+    { "revision_tree_commit", &D_LoreRevisionTreeCommitArgs, "handle", NULL, NULL, h_tree },
+    { "revision_tree_close", &D_LoreRevisionTreeCloseArgs, "handle", NULL, NULL, h_tree },
 };
 
 static const Op* find_op(const char* name) {
@@ -1224,6 +1386,19 @@ OP(repository_instance_list, LoreRepositoryInstanceListArgs)
 OP(repository_instance_prune, LoreRepositoryInstancePruneArgs)
 OP(repository_update_path, LoreRepositoryUpdatePathArgs)
 OP(repository_config_get, LoreRepositoryConfigGetArgs)
+OP(revision_tree_load, LoreRevisionTreeLoadArgs)
+OP(revision_tree_add, LoreRevisionTreeAddArgs)
+OP(revision_tree_modify, LoreRevisionTreeModifyArgs)
+OP(revision_tree_move, LoreRevisionTreeMoveArgs)
+OP(revision_tree_delete, LoreRevisionTreeDeleteArgs)
+OP(revision_tree_list_children, LoreRevisionTreeListChildrenArgs)
+OP(revision_tree_node_info, LoreRevisionTreeNodeInfoArgs)
+OP(revision_tree_node_path, LoreRevisionTreeNodePathArgs)
+OP(revision_tree_resolve_path, LoreRevisionTreeResolvePathArgs)
+OP(revision_tree_metadata_set, LoreRevisionTreeMetadataSetArgs)
+OP(revision_tree_metadata_get, LoreRevisionTreeMetadataGetArgs)
+OP(revision_tree_commit, LoreRevisionTreeCommitArgs)
+OP(revision_tree_close, LoreRevisionTreeCloseArgs)
 
 EXPORT intptr_t lore_version(void) { return (intptr_t)"lorelib stand-in 0.1 (not the engine)"; }
 EXPORT int lore_set_thread_limit(size_t count) { return count == 0 ? 1 : 0; }
@@ -1235,7 +1410,18 @@ EXPORT int lore_shutdown(void) {
     pthread_mutex_lock(&lock);
     for (int i = 0; i < n_branches; i++) { free(branches[i].name); free(branches[i].category); }
     free(branches); branches = NULL; n_branches = 0; current_branch = -1;
-    notifications = 0; log_level = 0;
+    while (n_logins) drop_login(n_logins - 1);
+    for (int i = 0; i < n_metas; i++) { free(metas[i].scope); free(metas[i].key); free(metas[i].data); }
+    for (int i = 0; i < n_deps; i++) { for (int t = 0; t < deps[i].n_tags; t++) free(deps[i].tags[t]); free(deps[i].tags); free(deps[i].path); free(deps[i].dependency); }
+    for (int i = 0; i < n_layers; i++) { free(layers[i].target_path); free(layers[i].source_repository); free(layers[i].source_path); free(layers[i].metadata); }
+    for (int i = 0; i < n_links; i++) { free(links[i].link); free(links[i].link_path); free(links[i].source_path); free(links[i].pin); }
+    for (int i = 0; i < n_locks; i++) { free(locks[i].branch); free(locks[i].path); free(locks[i].owner); }
+    for (int i = 0; i < n_items; i++) free(items[i].data);
+    for (int i = 0; i < n_trees; i++) { for (int k = 0; k < trees[i].n_nodes; k++) free(trees[i].nodes[k].name); free(trees[i].nodes); }
+    free(metas); free(deps); free(layers); free(links); free(locks); free(items); free(stores); free(trees); free(shared_path); free(shared_remote);
+    metas = NULL; deps = NULL; layers = NULL; links = NULL; locks = NULL; items = NULL; stores = NULL; trees = NULL; shared_path = shared_remote = NULL;
+    n_metas = n_deps = n_layers = n_links = n_locks = n_items = n_stores = n_trees = 0;
+    notifications = 0; log_level = 0; shared_automatically = 0;
     pthread_mutex_unlock(&lock);
     return 0;
 }

@@ -198,6 +198,15 @@ public class ExecutorTests
     }
 
     [Fact]
+    public void ShutdownForgetsTheBranchesHeld()
+    {
+        var name = Unique("shutdown");
+        Create(name).Wait();
+        Assert.Equal(0, Native.LoreShutdown());
+        Refused(Collect(new LoreBranchInfoArgs { Branch = name }, Native.LoreBranchInfo, Native.LoreBranchInfoAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
+    }
+
+    [Fact]
     public async Task BackToBackNonBlockingRunsNeverCollideOnTheirCallbackHandle()
     {
         for (var i = 0; i < 1000; i++)

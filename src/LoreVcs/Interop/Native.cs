@@ -1649,6 +1649,165 @@ public static partial class Native
         _LoreEventCallbackConfig callback);
 
     /// <summary>
+    /// The revision tree group: each call acts on a tree that load opened, named by its handle.
+    /// </summary>
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_load(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeLoadArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_load_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeLoadArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_add(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeAddArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_add_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeAddArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_modify(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeModifyArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_modify_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeModifyArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_move(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeMoveArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_move_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeMoveArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_delete(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeDeleteArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_delete_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeDeleteArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_list_children(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeListChildrenArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_list_children_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeListChildrenArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_node_info(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeNodeInfoArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_node_info_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeNodeInfoArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_node_path(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeNodePathArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_node_path_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeNodePathArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_resolve_path(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeResolvePathArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_resolve_path_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeResolvePathArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_metadata_set(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeMetadataSetArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_metadata_set_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeMetadataSetArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_metadata_get(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeMetadataGetArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_metadata_get_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeMetadataGetArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_commit(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeCommitArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_commit_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeCommitArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern int lore_revision_tree_close(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeCloseArgs args,
+        _LoreEventCallbackConfig callback);
+
+    [DllImport(LORELIB, CallingConvention = CallingConvention.Cdecl)]
+    internal static extern void lore_revision_tree_close_async(
+        in LoreGlobalArgs globals,
+        in LoreRevisionTreeCloseArgs args,
+        _LoreEventCallbackConfig callback);
+
+    /// <summary>
     /// This is the only configuration binding that takes no globals and no callback. It passes the
     /// log config by reference, and any failure comes back through the int return alone.
     /// </summary>
