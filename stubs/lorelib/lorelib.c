@@ -19,7 +19,10 @@ typedef struct { const char* name; uint32_t value; const Desc* payload; } TagInf
 #include "lore_types.h"
 
 #define EXPORT __attribute__((visibility("default")))
-typedef struct { uint64_t user_context; void (*func)(void* event, uint64_t user_context); } LoreCallbackConfig;
+/* The event record: its tag (LoreEventTag), then the payload of that tag at offset 8, in a record as
+ * large as the bindings' _LoreEvent union. */
+typedef struct { uint32_t tag; uint8_t payload[LORE_EVENT_SIZE - 8] __attribute__((aligned(8))); } LoreEvent;
+typedef struct { uint64_t user_context; void (*func)(LoreEvent* event, uint64_t user_context); } LoreCallbackConfig;
 
 /* ---------- the call being built: its events and the memory they own ---------- */
 typedef struct Op Op;
@@ -27,7 +30,7 @@ typedef struct {
     const Op* op;
     const LoreGlobalArgs* globals;
     const void* args;
-    void** events; int n_events, cap_events;
+    LoreEvent** events; int n_events, cap_events;
     void** owned; int n_owned, cap_owned;
     int status;
     char error[256];
@@ -71,11 +74,11 @@ static const TagInfo* tag_info(const char* name) {
 }
 /* Appends an event of that tag and returns its zeroed payload (at offset 8). */
 static void* event(Ctx* c, const char* tag) {
-    uint8_t* e = calloc(1, LORE_EVENT_SIZE);
-    *(uint32_t*)e = tag_info(tag)->value;
+    LoreEvent* e = calloc(1, sizeof(LoreEvent));
+    e->tag = tag_info(tag)->value;
     if (c->n_events == c->cap_events) { c->cap_events = c->cap_events ? c->cap_events * 2 : 16; c->events = realloc(c->events, c->cap_events * sizeof(void*)); }
     c->events[c->n_events++] = e;
-    return e + 8;
+    return e->payload;
 }
 
 /* ---------- filling an event from the args ---------- */
@@ -297,7 +300,7 @@ static int h_branch_info(Ctx* c) {
 
 static void* last(Ctx* c, const char* tag) {
     uint32_t v = tag_info(tag)->value;
-    for (int i = c->n_events - 1; i >= 0; i--) if (*(uint32_t*)c->events[i] == v) return (uint8_t*)c->events[i] + 8;
+    for (int i = c->n_events - 1; i >= 0; i--) if (c->events[i]->tag == v) return c->events[i]->payload;
     return NULL;
 }
 static LoreStringArray str_array(Ctx* c, char** items, int n) {
@@ -370,8 +373,8 @@ static int h_file_counts(Ctx* c) {
     if (move) h_path_pair(c); else script(c, c->op->script);
     uint64_t n = list_count(c);
     for (int i = 0; i < c->n_events; i++) {
-        uint32_t tag = *(uint32_t*)c->events[i];
-        void* p = (uint8_t*)c->events[i] + 8;
+        uint32_t tag = c->events[i]->tag;
+        void* p = c->events[i]->payload;
         if (tag == tag_info("FILE_STAGE_PROGRESS")->value || tag == tag_info("FILE_STAGE_END")->value) {
             LoreFileStageCountData* k = p; memset(k, 0, sizeof *k);
             if (move) k->file_move_count = n; else k->file_modify_count = n;
@@ -842,7 +845,7 @@ static int h_commit(Ctx* c) {
 static int h_sync_start(Ctx* c) {
     script(c, c->op->script);
     /* Both START_END payloads begin with their statistics. */
-    _LoreRevisionSyncProgressEventData* stats = (void*)((uint8_t*)c->events[c->n_events - 1] + 8);
+    _LoreRevisionSyncProgressEventData* stats = (void*)c->events[c->n_events - 1]->payload;
     stats->file_update = stats->file_update_total = list_count(c);
     stats->discovery_complete = 1;
     return 0;
@@ -931,10 +934,10 @@ static int h_storage(Ctx* c) {
     int open = -1;
     for (int i = 0; i < n_stores; i++) if (stores[i] == handle) open = i;
     if (open < 0) return fail(c, 2, "%s is not an open storage handle", "handle");
-    const char* op = c->op->name + 8;
+    const char* op = c->op->name + strlen("storage_");
     if (!strcmp(op, "close")) { stores[open] = stores[--n_stores]; return 0; }
     if (!strcmp(op, "flush")) return 0;
-    const LoreStringArray* list = (const void*)(c->args + 8);
+    const LoreStringArray* list = (const void*)((const uint8_t*)c->args + sizeof(LoreStore));
     size_t size = field(c->op->args, "items")->desc->size;
     for (int check = 1; check >= 0; check--)
         for (size_t i = 0; i < list->count; i++) {
@@ -1034,7 +1037,7 @@ static int h_tree(Ctx* c) {
     for (int i = 0; i < n_trees; i++) if (trees[i].handle == h->handle.handle_id) ti = i;
     if (ti < 0) return fail(c, 2, "%s is not a loaded revision tree", "handle");
     Tree* t = &trees[ti];
-    const char* op = c->op->name + 14;
+    const char* op = c->op->name + strlen("revision_tree_");
     char scope[64]; snprintf(scope, sizeof scope, "tree:%llu", (unsigned long long)t->handle);
     if (!strcmp(op, "add")) {
         ARGS(LoreRevisionTreeAddArgs);
