@@ -13,7 +13,8 @@ public class AuthNotificationServiceTests
         Collect(new LoreAuthLoginWithTokenArgs { RemoteUrl = "https://lore.test/repo", Token = token, TokenType = "bearer", AuthUrl = "https://auth.test" },
             Native.LoreAuthLoginWithToken, Native.LoreAuthLoginWithTokenAsync);
 
-    private static string LoginUser(string token) => One<LoreAuthUserTokenEventData>(Login(token)).Id;
+    private static string LoginUser(string token) =>
+        One<LoreAuthUserTokenEventData>(CollectAsync(new LoreAuthLoginWithTokenArgs { RemoteUrl = "https://lore.test/repo", Token = token }, Native.LoreAuthLoginWithToken, Native.LoreAuthLoginWithTokenAsync)).Id;
 
     private static List<LoreAuthIdentityEventData> Identities(bool withToken = false) =>
         CollectAsync(new LoreAuthListArgs { WithToken = withToken }, Native.LoreAuthList, Native.LoreAuthListAsync).OfType<LoreAuthIdentityEventData>().ToList();
@@ -36,7 +37,8 @@ public class AuthNotificationServiceTests
         var token = Unique("list");
         var user = LoginUser(token);
         Assert.Equal("", Identities().Single(i => i.UserId == user).Token);
-        Assert.Equal(token, Identities(withToken: true).Single(i => i.UserId == user).Token);
+        var withTokens = Collect(new LoreAuthListArgs { WithToken = true }, Native.LoreAuthList, Native.LoreAuthListAsync).OfType<LoreAuthIdentityEventData>();
+        Assert.Equal(token, withTokens.Single(i => i.UserId == user).Token);
     }
 
     [Fact]
@@ -47,6 +49,8 @@ public class AuthNotificationServiceTests
         var infos = CollectAsync(new LoreAuthLocalUserInfoArgs { UserIds = new[] { first, second } }, Native.LoreAuthLocalUserInfo, Native.LoreAuthLocalUserInfoAsync)
             .OfType<LoreAuthUserInfoEventData>().Select(i => i.Id);
         Assert.Equal(new[] { first, second }, infos);
+        var all = Collect(new LoreAuthLocalUserInfoArgs(), Native.LoreAuthLocalUserInfo, Native.LoreAuthLocalUserInfoAsync).OfType<LoreAuthUserInfoEventData>().Select(i => i.Id);
+        Assert.Superset(new[] { first, second }.ToHashSet(), all.ToHashSet());
     }
 
     [Fact]
@@ -134,13 +138,16 @@ public class AuthNotificationServiceTests
     public void SharedStoreInfoReadsBackWhatCreateAndSetUseAutomaticallyMade()
     {
         var path = Unique("/tmp/shared");
-        var created = Collect(new LoreSharedStoreCreateArgs { Path = path, RemoteUrl = "https://lore.test" }, Native.LoreSharedStoreCreate, Native.LoreSharedStoreCreateAsync);
+        var created = Collect(new LoreSharedStoreCreateArgs { Path = Unique("/tmp/shared") }, Native.LoreSharedStoreCreate, Native.LoreSharedStoreCreateAsync);
+        Assert.Equal(0, Status(created));
+        created = CollectAsync(new LoreSharedStoreCreateArgs { Path = path, RemoteUrl = "https://lore.test" }, Native.LoreSharedStoreCreate, Native.LoreSharedStoreCreateAsync);
         Assert.Equal(path, One<LoreSharedStoreCreateEventData>(created).Path);
+        Assert.False(One<LoreSharedStoreInfoEventData>(Collect(new LoreSharedStoreSetUseAutomaticallyArgs { Enabled = false }, Native.LoreSharedStoreSetUseAutomatically, Native.LoreSharedStoreSetUseAutomaticallyAsync)).UseAutomatically);
 
         var set = CollectAsync(new LoreSharedStoreSetUseAutomaticallyArgs { Enabled = true }, Native.LoreSharedStoreSetUseAutomatically, Native.LoreSharedStoreSetUseAutomaticallyAsync);
         Assert.True(One<LoreSharedStoreInfoEventData>(set).UseAutomatically);
 
-        var info = One<LoreSharedStoreInfoEventData>(Collect(new LoreSharedStoreInfoArgs(), Native.LoreSharedStoreInfo, Native.LoreSharedStoreInfoAsync));
+        var info = One<LoreSharedStoreInfoEventData>(Both(new LoreSharedStoreInfoArgs(), Native.LoreSharedStoreInfo, Native.LoreSharedStoreInfoAsync));
         Assert.Equal(new[] { path }, info.Paths);
         Assert.Equal(new[] { "https://lore.test" }, info.RemoteUrls);
         Assert.Equal(new[] { true }, info.Exists);

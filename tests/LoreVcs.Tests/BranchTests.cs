@@ -39,6 +39,8 @@ public class BranchTests
         var name = Created();
         Assert.Equal(name, One<LoreBranchProtectEventData>(Collect(new LoreBranchProtectArgs { Branch = name }, Native.LoreBranchProtect, Native.LoreBranchProtectAsync)).Name);
         Assert.Equal(name, One<LoreBranchUnprotectEventData>(CollectAsync(new LoreBranchUnprotectArgs { Branch = name }, Native.LoreBranchUnprotect, Native.LoreBranchUnprotectAsync)).Name);
+        Assert.Equal(name, One<LoreBranchProtectEventData>(CollectAsync(new LoreBranchProtectArgs { Branch = name }, Native.LoreBranchProtect, Native.LoreBranchProtectAsync)).Name);
+        Assert.Equal(name, One<LoreBranchUnprotectEventData>(Collect(new LoreBranchUnprotectArgs { Branch = name }, Native.LoreBranchUnprotect, Native.LoreBranchUnprotectAsync)).Name);
     }
 
     [Fact]
@@ -63,6 +65,9 @@ public class BranchTests
         Assert.Equal(name, switched.Name);
         Assert.Equal(Info(name).Id, switched.Id.Data);
         Assert.Equal(name, Listed(archived: true).Single(e => e.IsCurrent).Name);
+        var other = Created();
+        Assert.Equal(other, One<LoreBranchSwitchBeginEventData>(Collect(new LoreBranchSwitchArgs { Branch = other }, Native.LoreBranchSwitch, Native.LoreBranchSwitchAsync)).Branch.Name);
+        Assert.Equal(other, Listed(archived: true).Single(e => e.IsCurrent).Name);
     }
 
     [Fact]
@@ -107,13 +112,15 @@ public class BranchTests
         Assert.Equal(0, Status(cleared));
         Refused(Collect(new LoreBranchMetadataGetArgs { Branch = name, Key = "build" }, Native.LoreBranchMetadataGet, Native.LoreBranchMetadataGetAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
         Assert.Equal("ada", Get("owner").Value.String);
+        Collect(new LoreBranchMetadataClearArgs { Branch = name }, Native.LoreBranchMetadataClear, Native.LoreBranchMetadataClearAsync);
+        Refused(Collect(new LoreBranchMetadataGetArgs { Branch = name, Key = "owner" }, Native.LoreBranchMetadataGet, Native.LoreBranchMetadataGetAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
     }
 
     [Fact]
     public void AValueThatIsNotItsTypeIsRefusedAndNothingIsSet()
     {
         var name = Created();
-        var events = Collect(new LoreBranchMetadataSetArgs { Branch = name, Keys = new[] { "a", "b" }, Values = new[] { "1", "x" }, Formats = new[] { LoreMetadataType.STRING, LoreMetadataType.NUMERIC } },
+        var events = CollectAsync(new LoreBranchMetadataSetArgs { Branch = name, Keys = new[] { "a", "b" }, Values = new[] { "1", "x" }, Formats = new[] { LoreMetadataType.STRING, LoreMetadataType.NUMERIC } },
             Native.LoreBranchMetadataSet, Native.LoreBranchMetadataSetAsync);
         Refused(events, LoreErrorCode.INVALID_ARGUMENTS);
         Assert.Empty(events.OfType<LoreMetadataEventData>());

@@ -100,19 +100,21 @@ public class FileQueryTests
         var cleared = CollectAsync(new LoreFileMetadataClearArgs { Path = path }, Native.LoreFileMetadataClear, Native.LoreFileMetadataClearAsync);
         Assert.Equal(path, One<LoreMetadataClearFileEventData>(cleared).Path);
         Assert.Empty(MetadataOf(path).OfType<LoreMetadataEventData>());
+        Assert.Equal(path, One<LoreMetadataClearFileEventData>(Collect(new LoreFileMetadataClearArgs { Path = path }, Native.LoreFileMetadataClear, Native.LoreFileMetadataClearAsync)).Path);
     }
 
     private static List<LoreFileDependencyListEntryEventData> DependenciesOf(string path) =>
         Collect(new LoreFileDependencyListArgs { Paths = new[] { path } }, Native.LoreFileDependencyList, Native.LoreFileDependencyListAsync).OfType<LoreFileDependencyListEntryEventData>().ToList();
 
-    private static string[] AddDependencies()
+    private static string[] AddDependencies(bool async = false)
     {
         var paths = new[] { Unique("p"), Unique("q") };
-        var events = Collect(new LoreFileDependencyAddArgs
+        var args = new LoreFileDependencyAddArgs
         {
             Paths = paths, Dependencies = new[] { "d1", "d2", "d3" }, DepCounts = new uint[] { 1, 2 },
             Tags = new[] { "t1", "t2", "t3" }, TagCounts = new uint[] { 2, 1 },
-        }, Native.LoreFileDependencyAdd, Native.LoreFileDependencyAddAsync);
+        };
+        var events = async ? CollectAsync(args, Native.LoreFileDependencyAdd, Native.LoreFileDependencyAddAsync) : Collect(args, Native.LoreFileDependencyAdd, Native.LoreFileDependencyAddAsync);
         var begin = One<LoreFileDependencyAddBeginEventData>(events);
         Assert.Equal((2UL, 3UL), (begin.PathCount, begin.DependencyCount));
         Assert.Equal(new[] { (paths[0], "d1", "t1,t2"), (paths[1], "d2", "t3"), (paths[1], "d3", "t3") },
@@ -122,7 +124,7 @@ public class FileQueryTests
     }
 
     [Fact]
-    public void DependencyAddPairsEachPathWithItsSliceOfDependenciesAndTags() => AddDependencies();
+    public void DependencyAddPairsEachPathWithItsSliceOfDependenciesAndTags() => AddDependencies(async: true);
 
     [Fact]
     public void DependencyListShowsWhatAddAdded()

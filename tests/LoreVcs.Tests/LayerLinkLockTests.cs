@@ -21,7 +21,7 @@ public class LayerLinkLockTests
         var target = Unique("layer");
         var added = One<LoreLayerAddEventData>(AddLayer(target));
         Assert.Equal((target, "textures", "hd"), (added.TargetPath, added.SourcePath, added.Metadata));
-        var listed = Layers().Single(l => l.TargetPath == target);
+        var listed = Collect(new LoreLayerListArgs(), Native.LoreLayerList, Native.LoreLayerListAsync).OfType<LoreLayerEntryEventData>().Single(l => l.TargetPath == target);
         Assert.Equal(added.SourceRepository, listed.SourceRepository);
         Assert.Equal("hd", listed.Metadata);
     }
@@ -30,7 +30,7 @@ public class LayerLinkLockTests
     public void LayerListShowsEachHeldLayer()
     {
         var targets = new[] { Unique("layer"), Unique("layer") };
-        foreach (var target in targets) AddLayer(target);
+        foreach (var target in targets) CollectAsync(new LoreLayerAddArgs { TargetPath = target }, Native.LoreLayerAdd, Native.LoreLayerAddAsync);
         Assert.Superset(targets.ToHashSet(), Layers().Select(l => l.TargetPath).ToHashSet());
     }
 
@@ -66,8 +66,9 @@ public class LayerLinkLockTests
     public void LinkListShowsEachHeldLink()
     {
         var paths = new[] { Unique("link"), Unique("link") };
-        foreach (var path in paths) AddLink(path);
-        Assert.Superset(paths.ToHashSet(), Links().Select(l => l.LinkPath).ToHashSet());
+        foreach (var path in paths) CollectAsync(new LoreLinkAddArgs { Link = "lore://lib", LinkPath = path }, Native.LoreLinkAdd, Native.LoreLinkAddAsync);
+        var listed = Collect(new LoreLinkListArgs(), Native.LoreLinkList, Native.LoreLinkListAsync).OfType<LoreLinkEntryEventData>();
+        Assert.Superset(paths.ToHashSet(), listed.Select(l => l.LinkPath).ToHashSet());
     }
 
     [Fact]
@@ -79,6 +80,8 @@ public class LayerLinkLockTests
         Assert.Equal(path, updated.LinkPath);
         Assert.NotEqual(added.Branch, updated.Branch);
         Assert.Equal("v2", Links().Single(l => l.LinkPath == path).BranchName);
+        Collect(new LoreLinkUpdateArgs { LinkPath = path, Pin = "v3" }, Native.LoreLinkUpdate, Native.LoreLinkUpdateAsync);
+        Assert.Equal("v3", Links().Single(l => l.LinkPath == path).BranchName);
     }
 
     [Fact]
@@ -89,6 +92,7 @@ public class LayerLinkLockTests
         var removed = One<LoreLinkChangeEventData>(CollectAsync(new LoreLinkRemoveArgs { LinkPath = path }, Native.LoreLinkRemove, Native.LoreLinkRemoveAsync));
         Assert.Equal((path, LoreFileAction.DELETE), (removed.LinkPath, removed.Action));
         Assert.DoesNotContain(Links(), l => l.LinkPath == path);
+        Refused(Collect(new LoreLinkRemoveArgs { LinkPath = path }, Native.LoreLinkRemove, Native.LoreLinkRemoveAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
     }
 
     private static LoreExecutor<T> AsAda<T>(T args, LoreFunction<T> function, LoreFunctionAsync<T> functionAsync) =>
@@ -131,6 +135,7 @@ public class LayerLinkLockTests
             .OfType<LoreLockFileStatusEventData>().ToList();
         Assert.Equal(new[] { (paths[0], "ada"), (free, "") }, statuses.Select(s => (s.Path, s.Owner)));
         Assert.NotEqual(0UL, statuses[0].LockedAt);
+        Assert.Equal("ada", One<LoreLockFileStatusEventData>(CollectAsync(new LoreLockFileStatusArgs { Paths = paths[1..], Branch = "main" }, Native.LoreLockFileStatus, Native.LoreLockFileStatusAsync)).Owner);
     }
 
     [Fact]

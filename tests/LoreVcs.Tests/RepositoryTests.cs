@@ -15,7 +15,9 @@ public class RepositoryTests
     [Fact]
     public void CreateNamesTheRepositoryAndItsPath()
     {
-        var created = One<LoreRepositoryCreateEventData>(InRepository(new LoreRepositoryCreateArgs { RepositoryUrl = "lore://host/game", Description = "d" }, Native.LoreRepositoryCreate, Native.LoreRepositoryCreateAsync).Collect());
+        var args = new LoreRepositoryCreateArgs { RepositoryUrl = "lore://host/game", Description = "d" };
+        var created = One<LoreRepositoryCreateEventData>(InRepository(args, Native.LoreRepositoryCreate, Native.LoreRepositoryCreateAsync).Collect());
+        Assert.Equal(created.Id, One<LoreRepositoryCreateEventData>(InRepository(args, Native.LoreRepositoryCreate, Native.LoreRepositoryCreateAsync).CollectAsync().Result).Id);
         Assert.Equal(("lore://host/game", "/work/repo"), (created.Name, created.Path));
         Assert.Equal(16, created.Id.Length);
     }
@@ -35,6 +37,7 @@ public class RepositoryTests
     public void InfoGivesTheRepositoryAskedFor()
     {
         var data = One<LoreRepositoryDataEventData>(InRepository(new LoreRepositoryInfoArgs { RepositoryUrl = "lore://host/game" }, Native.LoreRepositoryInfo, Native.LoreRepositoryInfoAsync).Collect());
+        Assert.Equal(data.Id, One<LoreRepositoryDataEventData>(InRepository(new LoreRepositoryInfoArgs(), Native.LoreRepositoryInfo, Native.LoreRepositoryInfoAsync).CollectAsync().Result).Id);
         Assert.Equal(("lore://host/game", "/work/repo"), (data.RemoteUrl, data.Name));
     }
 
@@ -77,8 +80,11 @@ public class RepositoryTests
         Assert.Equal("core.cache", One<LoreRepositoryConfigGetEventData>(Both(new LoreRepositoryConfigGetArgs { Key = "core.cache" }, Native.LoreRepositoryConfigGet, Native.LoreRepositoryConfigGetAsync)).Key);
 
     [Fact]
-    public void UpdatePathGivesTheRepositoryAtItsPath() =>
+    public void UpdatePathGivesTheRepositoryAtItsPath()
+    {
         Assert.Equal("/work/repo", One<LoreRepositoryDataEventData>(InRepository(new LoreRepositoryUpdatePathArgs(), Native.LoreRepositoryUpdatePath, Native.LoreRepositoryUpdatePathAsync).CollectAsync().Result).Name);
+        Assert.Equal("/work/repo", One<LoreRepositoryDataEventData>(InRepository(new LoreRepositoryUpdatePathArgs(), Native.LoreRepositoryUpdatePath, Native.LoreRepositoryUpdatePathAsync).Collect()).Name);
+    }
 
     [Fact]
     public void InstanceListSendsAnInstance() =>
@@ -115,7 +121,7 @@ public class RepositoryTests
     public void MetadataSetSendsEachKey()
     {
         var keys = new[] { Unique("k"), Unique("k") };
-        var set = Collect(new LoreRepositoryMetadataSetArgs { Keys = keys, Values = new[] { "5", "v" }, Formats = new[] { LoreMetadataType.NUMERIC, LoreMetadataType.STRING } },
+        var set = CollectAsync(new LoreRepositoryMetadataSetArgs { Keys = keys, Values = new[] { "5", "v" }, Formats = new[] { LoreMetadataType.NUMERIC, LoreMetadataType.STRING } },
             Native.LoreRepositoryMetadataSet, Native.LoreRepositoryMetadataSetAsync);
         Assert.Equal(keys, set.OfType<LoreMetadataEventData>().Select(m => m.Key));
     }
@@ -127,6 +133,7 @@ public class RepositoryTests
         Collect(new LoreRepositoryMetadataSetArgs { Keys = new[] { key }, Values = new[] { "5" }, Formats = new[] { LoreMetadataType.NUMERIC } }, Native.LoreRepositoryMetadataSet, Native.LoreRepositoryMetadataSetAsync);
         var value = One<LoreMetadataEventData>(Get(key)).Value;
         Assert.Equal((LoreMetadataTag.NUMERIC, 5UL), (value.Tag, value.Numeric));
+        Assert.Equal(5UL, One<LoreMetadataEventData>(Collect(new LoreRepositoryMetadataGetArgs { Key = key }, Native.LoreRepositoryMetadataGet, Native.LoreRepositoryMetadataGetAsync)).Value.Numeric);
     }
 
     [Fact]
@@ -137,6 +144,8 @@ public class RepositoryTests
         Assert.Equal(0, Status(Collect(new LoreRepositoryMetadataClearArgs { Keys = keys[..1] }, Native.LoreRepositoryMetadataClear, Native.LoreRepositoryMetadataClearAsync)));
         Refused(Get(keys[0]), LoreErrorCode.ADDRESS_NOT_FOUND);
         Assert.Equal("b", One<LoreMetadataEventData>(Get(keys[1])).Value.String);
+        CollectAsync(new LoreRepositoryMetadataClearArgs { Keys = keys[1..] }, Native.LoreRepositoryMetadataClear, Native.LoreRepositoryMetadataClearAsync);
+        Refused(Get(keys[1]), LoreErrorCode.ADDRESS_NOT_FOUND);
     }
 
     [Fact]

@@ -107,6 +107,7 @@ public class RevisionTests
         var key = Unique("k");
         Set(key);
         Assert.Equal((LoreMetadataTag.STRING, key + "-value"), (One<LoreMetadataEventData>(Get(key)).Value.Tag, One<LoreMetadataEventData>(Get(key)).Value.String));
+        Assert.Equal(key + "-value", One<LoreMetadataEventData>(Collect(new LoreRevisionMetadataGetArgs { Key = key }, Native.LoreRevisionMetadataGet, Native.LoreRevisionMetadataGetAsync)).Value.String);
     }
 
     [Fact]
@@ -114,7 +115,7 @@ public class RevisionTests
     {
         var keys = new[] { Unique("k"), Unique("k") };
         Set(keys);
-        var listed = Collect(new LoreRevisionMetadataListArgs(), Native.LoreRevisionMetadataList, Native.LoreRevisionMetadataListAsync).OfType<LoreMetadataEventData>().Select(m => m.Key);
+        var listed = Both(new LoreRevisionMetadataListArgs(), Native.LoreRevisionMetadataList, Native.LoreRevisionMetadataListAsync).OfType<LoreMetadataEventData>().Select(m => m.Key);
         Assert.Superset(keys.ToHashSet(), listed.ToHashSet());
     }
 
@@ -126,6 +127,7 @@ public class RevisionTests
         var cleared = CollectAsync(new LoreRevisionMetadataClearArgs(), Native.LoreRevisionMetadataClear, Native.LoreRevisionMetadataClearAsync);
         Assert.Single(cleared.OfType<LoreMetadataClearRevisionEventData>());
         Refused(Get(key), LoreErrorCode.ADDRESS_NOT_FOUND);
+        Assert.Single(Collect(new LoreRevisionMetadataClearArgs(), Native.LoreRevisionMetadataClear, Native.LoreRevisionMetadataClearAsync).OfType<LoreMetadataClearRevisionEventData>());
     }
 
     [Fact]

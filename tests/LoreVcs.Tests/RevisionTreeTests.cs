@@ -17,10 +17,10 @@ public class RevisionTreeTests
         return new LoreRevisionTree { HandleId = loaded.HandleId };
     }
 
-    private static uint Add(LoreRevisionTree tree, uint parent, string name, LoreNodeType kind = LoreNodeType.FILE)
+    private static uint Add(LoreRevisionTree tree, uint parent, string name, LoreNodeType kind = LoreNodeType.FILE, bool async = false)
     {
-        var added = One<LoreRevisionTreeAddCompleteEventData>(Collect(new LoreRevisionTreeAddArgs { Id = 5, Handle = tree, ParentNodeId = parent, Name = name, Kind = (uint)kind, Size = 3 },
-            Native.LoreRevisionTreeAdd, Native.LoreRevisionTreeAddAsync));
+        var args = new LoreRevisionTreeAddArgs { Id = 5, Handle = tree, ParentNodeId = parent, Name = name, Kind = (uint)kind, Size = 3 };
+        var added = One<LoreRevisionTreeAddCompleteEventData>(async ? CollectAsync(args, Native.LoreRevisionTreeAdd, Native.LoreRevisionTreeAddAsync) : Collect(args, Native.LoreRevisionTreeAdd, Native.LoreRevisionTreeAddAsync));
         Assert.Equal(5UL, added.Id);
         return added.NodeId;
     }
@@ -47,7 +47,7 @@ public class RevisionTreeTests
     {
         var tree = Load();
         var dir = Add(tree, 0, "src", LoreNodeType.DIRECTORY);
-        var file = Add(tree, dir, "main.c");
+        var file = Add(tree, dir, "main.c", async: true);
         Assert.NotEqual(dir, file);
         Assert.Equal(new[] { ("main.c", dir) }, Children(tree, dir).Select(c => (c.Name, c.ParentId)));
     }
@@ -63,6 +63,8 @@ public class RevisionTreeTests
         Assert.Equal(file, done.NodeId);
         var child = Children(tree, 0).Single();
         Assert.Equal((99UL, (short)420, (byte)9), (child.Size, child.Mode, child.Address.Hash.Data[0]));
+        Collect(new LoreRevisionTreeModifyArgs { Handle = tree, NodeId = file, Size = 7 }, Native.LoreRevisionTreeModify, Native.LoreRevisionTreeModifyAsync);
+        Assert.Equal(7UL, Children(tree, 0).Single().Size);
     }
 
     [Fact]
@@ -74,6 +76,8 @@ public class RevisionTreeTests
         Assert.Equal(file, One<LoreRevisionTreeMoveCompleteEventData>(Collect(new LoreRevisionTreeMoveArgs { Handle = tree, NodeId = file, DestinationParentId = dir, DstName = "README.md" },
             Native.LoreRevisionTreeMove, Native.LoreRevisionTreeMoveAsync)).NodeId);
         Assert.Equal("docs/README.md", PathOf(tree, file));
+        CollectAsync(new LoreRevisionTreeMoveArgs { Handle = tree, NodeId = file, DestinationParentId = 0 }, Native.LoreRevisionTreeMove, Native.LoreRevisionTreeMoveAsync);
+        Assert.Equal("README.md", PathOf(tree, file));
     }
 
     [Fact]
@@ -82,6 +86,7 @@ public class RevisionTreeTests
         var tree = Load();
         var dir = Add(tree, 0, "tmp", LoreNodeType.DIRECTORY);
         var file = Add(tree, dir, "x");
+        Assert.Equal(0, Status(Collect(new LoreRevisionTreeDeleteArgs { Handle = tree, NodeId = Add(tree, 0, "y") }, Native.LoreRevisionTreeDelete, Native.LoreRevisionTreeDeleteAsync)));
         Assert.Single(CollectAsync(new LoreRevisionTreeDeleteArgs { Handle = tree, NodeId = dir }, Native.LoreRevisionTreeDelete, Native.LoreRevisionTreeDeleteAsync).OfType<LoreRevisionTreeDeleteCompleteEventData>());
         Assert.Empty(Children(tree, 0));
         Refused(Collect(new LoreRevisionTreeNodePathArgs { Handle = tree, NodeId = file }, Native.LoreRevisionTreeNodePath, Native.LoreRevisionTreeNodePathAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
@@ -93,7 +98,8 @@ public class RevisionTreeTests
         var tree = Load();
         Add(tree, 0, "a");
         Add(tree, 0, "b");
-        Assert.Equal(new[] { "a", "b" }, Children(tree, 0).Select(c => c.Name));
+        var children = Both(new LoreRevisionTreeListChildrenArgs { Handle = tree }, Native.LoreRevisionTreeListChildren, Native.LoreRevisionTreeListChildrenAsync);
+        Assert.Equal(new[] { "a", "b" }, children.OfType<LoreRevisionTreeChildEventData>().Select(c => c.Name));
     }
 
     [Fact]
@@ -111,7 +117,8 @@ public class RevisionTreeTests
     {
         var tree = Load();
         var file = Add(tree, Add(tree, 0, "src", LoreNodeType.DIRECTORY), "main.c");
-        Assert.Equal("src/main.c", PathOf(tree, file));
+        var path = Both(new LoreRevisionTreeNodePathArgs { Handle = tree, NodeId = file }, Native.LoreRevisionTreeNodePath, Native.LoreRevisionTreeNodePathAsync);
+        Assert.Equal("src/main.c", One<LoreRevisionTreeNodePathEventData>(path).Path);
     }
 
     [Fact]
@@ -133,7 +140,7 @@ public class RevisionTreeTests
     public void MetadataGetReadsBackWhatSetWrote()
     {
         var tree = Load();
-        Collect(new LoreRevisionTreeMetadataSetArgs { Handle = tree, Key = "count", Value = "12", Format = (uint)LoreMetadataType.NUMERIC }, Native.LoreRevisionTreeMetadataSet, Native.LoreRevisionTreeMetadataSetAsync);
+        CollectAsync(new LoreRevisionTreeMetadataSetArgs { Handle = tree, Key = "count", Value = "12", Format = (uint)LoreMetadataType.NUMERIC }, Native.LoreRevisionTreeMetadataSet, Native.LoreRevisionTreeMetadataSetAsync);
         var got = One<LoreRevisionTreeMetadataGetCompleteEventData>(CollectAsync(new LoreRevisionTreeMetadataGetArgs { Handle = tree, Key = "count" }, Native.LoreRevisionTreeMetadataGet, Native.LoreRevisionTreeMetadataGetAsync));
         Assert.Equal(("count", LoreMetadataTag.NUMERIC, 12UL), (got.Key, got.Value.Tag, got.Value.Numeric));
         Refused(Collect(new LoreRevisionTreeMetadataGetArgs { Handle = Load(), Key = "count" }, Native.LoreRevisionTreeMetadataGet, Native.LoreRevisionTreeMetadataGetAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
@@ -146,7 +153,7 @@ public class RevisionTreeTests
         var (first, second) = (Load(), Load());
         Add(first, 0, "a");
         Add(second, 0, "a");
-        Assert.Equal(Commit(first), Commit(second));
+        Assert.Equal(Commit(first), One<LoreRevisionTreeCommitCompleteEventData>(Collect(new LoreRevisionTreeCommitArgs { Handle = second }, Native.LoreRevisionTreeCommit, Native.LoreRevisionTreeCommitAsync)).NewTipHash);
         Add(second, 0, "b");
         Assert.NotEqual(Commit(first), Commit(second));
     }
@@ -157,6 +164,7 @@ public class RevisionTreeTests
         var tree = Load();
         Assert.Single(Collect(new LoreRevisionTreeCloseArgs { Handle = tree }, Native.LoreRevisionTreeClose, Native.LoreRevisionTreeCloseAsync).OfType<LoreRevisionTreeCloseCompleteEventData>());
         Refused(CollectAsync(new LoreRevisionTreeListChildrenArgs { Handle = tree }, Native.LoreRevisionTreeListChildren, Native.LoreRevisionTreeListChildrenAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
+        Refused(CollectAsync(new LoreRevisionTreeCloseArgs { Handle = tree }, Native.LoreRevisionTreeClose, Native.LoreRevisionTreeCloseAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
     }
 
     [Fact]

@@ -15,10 +15,11 @@ public class StorageTests
     private static LoreStore Open() =>
         One<LoreStorageOpenedEventData>(Collect(new LoreStorageOpenArgs { RepositoryPath = "/work/repo", InMemory = true }, Native.LoreStorageOpen, Native.LoreStorageOpenAsync)).HandleId;
 
-    private static LoreAddress[] Put(LoreStore store, byte[][] blobs)
+    private static LoreAddress[] Put(LoreStore store, byte[][] blobs, bool async = false)
     {
         var items = blobs.Select((b, i) => new LoreStoragePutItem { Id = (ulong)i + 10, Context = new byte[] { 7 }, Data = b }).ToArray();
-        var events = Collect(new LoreStoragePutArgs { Handle = store, Items = items }, Native.LoreStoragePut, Native.LoreStoragePutAsync);
+        var args = new LoreStoragePutArgs { Handle = store, Items = items };
+        var events = async ? CollectAsync(args, Native.LoreStoragePut, Native.LoreStoragePutAsync) : Collect(args, Native.LoreStoragePut, Native.LoreStoragePutAsync);
         var done = events.OfType<LoreStoragePutItemCompleteEventData>().ToList();
         Assert.Equal(new[] { 10UL, 11UL }.Take(blobs.Length), done.Select(d => d.Id));
         return done.Select(d => d.Address).ToArray();
@@ -55,7 +56,7 @@ public class StorageTests
         var addresses = Put(store, Blobs);
         Assert.NotEqual(addresses[0].Hash.Data, addresses[1].Hash.Data);
         Assert.Equal(new byte[] { 7 }.Concat(new byte[15]), addresses[0].Context.Data);
-        Assert.Equal(addresses[0].Hash.Data, Put(Open(), Blobs[..1])[0].Hash.Data);
+        Assert.Equal(addresses[0].Hash.Data, Put(Open(), Blobs[..1], async: true)[0].Hash.Data);
     }
 
     [Fact]
@@ -68,6 +69,8 @@ public class StorageTests
         var put = Put(store, Blobs);
         Assert.Equal(put.Select(a => a.Hash.Data), done.Select(d => d.Address.Hash.Data));
         Assert.Equal(Blobs[1], Get(store, new[] { done[1].Address }).OfType<LoreStorageGetDataEventData>().Single().Bytes);
+        var again = Collect(new LoreStoragePutFileArgs { Handle = Open(), Items = items[..1] }, Native.LoreStoragePutFile, Native.LoreStoragePutFileAsync);
+        Assert.Equal(put[0].Hash.Data, One<LoreStoragePutItemCompleteEventData>(again).Address.Hash.Data);
     }
 
     [Fact]
@@ -79,6 +82,8 @@ public class StorageTests
         var done = events.OfType<LoreStorageUploadItemCompleteEventData>().ToList();
         Assert.Equal(new[] { 1UL, 2UL }, done.Select(d => d.Id));
         Assert.All(done, d => Assert.True(d.AlreadyDurable));
+        var again = CollectAsync(new LoreStorageUploadArgs { Handle = store, Items = new[] { new LoreStorageUploadItem { Id = 3, Address = addresses[0] } } }, Native.LoreStorageUpload, Native.LoreStorageUploadAsync);
+        Assert.Equal(3UL, One<LoreStorageUploadItemCompleteEventData>(again).Id);
     }
 
     [Fact]
@@ -91,6 +96,7 @@ public class StorageTests
         Assert.Equal(2, done.Count);
         Assert.Equal(addresses[1].Hash.Data, done[1].SourceAddress.Hash.Data);
         Assert.Equal((2, 3), (done[1].TargetPartition[0], done[1].TargetContext[0]));
+        Assert.Single(Collect(new LoreStorageCopyArgs { Handle = store, Items = items[..1] }, Native.LoreStorageCopy, Native.LoreStorageCopyAsync).OfType<LoreStorageCopyItemCompleteEventData>());
     }
 
     [Fact]
@@ -102,6 +108,7 @@ public class StorageTests
         Assert.All(events.OfType<LoreStorageObliterateItemCompleteEventData>(), d => Assert.True(d.LocalSuccess));
         Assert.Equal(2, events.OfType<LoreStorageObliterateItemCompleteEventData>().Count());
         Refused(Get(store, addresses[..1]), LoreErrorCode.ADDRESS_NOT_FOUND);
+        Refused(CollectAsync(new LoreStorageObliterateArgs { Handle = store, Items = new[] { new LoreStorageObliterateItem { Address = addresses[1] } } }, Native.LoreStorageObliterate, Native.LoreStorageObliterateAsync), LoreErrorCode.ADDRESS_NOT_FOUND);
     }
 
     [Fact]
@@ -121,7 +128,8 @@ public class StorageTests
         var addresses = Put(store, Blobs);
         var paths = Blobs.Select(_ => Path.Combine(Path.GetTempPath(), Unique("get"))).ToArray();
         var items = addresses.Select((a, i) => new LoreStorageGetFileItem { Id = (ulong)i, Address = a, Path = paths[i] }).ToArray();
-        Assert.Equal(0, Status(Collect(new LoreStorageGetFileArgs { Handle = store, Items = items }, Native.LoreStorageGetFile, Native.LoreStorageGetFileAsync)));
+        Assert.Equal(0, Status(Collect(new LoreStorageGetFileArgs { Handle = store, Items = items[..1] }, Native.LoreStorageGetFile, Native.LoreStorageGetFileAsync)));
+        Assert.Equal(0, Status(CollectAsync(new LoreStorageGetFileArgs { Handle = store, Items = items[1..] }, Native.LoreStorageGetFile, Native.LoreStorageGetFileAsync)));
         Assert.Equal(Blobs, paths.Select(File.ReadAllBytes));
     }
 
@@ -133,6 +141,8 @@ public class StorageTests
         var done = CollectAsync(new LoreStorageGetMetadataArgs { Handle = store, Items = addresses.Select(a => new LoreStorageGetMetadataItem { Address = a }).ToArray() }, Native.LoreStorageGetMetadata, Native.LoreStorageGetMetadataAsync)
             .OfType<LoreStorageGetMetadataItemCompleteEventData>();
         Assert.Equal(Blobs.Select(b => (ulong)b.Length), done.Select(d => d.Fragment.SizeContent));
+        var again = Collect(new LoreStorageGetMetadataArgs { Handle = store, Items = new[] { new LoreStorageGetMetadataItem { Address = addresses[1] } } }, Native.LoreStorageGetMetadata, Native.LoreStorageGetMetadataAsync);
+        Assert.Equal((uint)Blobs[1].Length, One<LoreStorageGetMetadataItemCompleteEventData>(again).Fragment.SizePayload);
     }
 
     [Fact]
