@@ -515,7 +515,7 @@ static int meta_set(Ctx* c, const char* scope, const LoreStringArray* keys, cons
         uint32_t format = i < formats->count ? formats->ptr[i] : 2;
         char buf[32]; char* end = NULL; unsigned long long number = 0;
         if (format == 1) { snprintf(buf, sizeof buf, "%.*s", (int)(v.len > 30 ? 30 : v.len), v.ptr); number = strtoull(buf, &end, 10); }
-        if (format == 1 && (!v.len || v.len > 30 || *end)) { fail_s(c, 1, "value of %s is not numeric", keys->ptr[i]); return 0; }
+        if (format == 1 && (!v.len || v.len > 30 || *end || v.ptr[0] < '0' || v.ptr[0] > '9')) { fail_s(c, 1, "value of %s is not numeric", keys->ptr[i]); return 0; }
         if (!check) meta_event(c, meta_store(scope, keys->ptr[i], v, format, number));
     }
     return 1;
