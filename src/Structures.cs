@@ -6,7 +6,8 @@ namespace LoreVcs.Types;
 /// <summary>
 /// Clone on this type and on the structs below returns a shallow copy. The copy shares any
 /// unmanaged strings, byte buffers and handles, so disposing either the original or the clone
-/// releases them for both.
+/// releases them for both. LoreBranchDiffNodeData, LoreBranchSwitchData and
+/// LoreRevisionTreeRootInfoData are the exception: their clone gets its own string.
 /// </summary>
 public struct LoreAddress : IDisposable
 {

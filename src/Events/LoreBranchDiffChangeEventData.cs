@@ -35,8 +35,7 @@ public sealed class LoreBranchDiffChangeEventDataFFI : IDisposable
     public LoreBranchDiffChangeEventData Clone()
     {
         VerifyPropertyAccess();
-        // Copies the node by value; any pointers inside it still refer to engine memory after the
-        // callback.
+        // The node is cloned, so its path no longer points into engine memory after the callback.
         return new LoreBranchDiffChangeEventData {
             Change = Change.Clone()
         };

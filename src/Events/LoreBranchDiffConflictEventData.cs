@@ -40,8 +40,7 @@ public sealed class LoreBranchDiffConflictEventDataFFI : IDisposable
     public LoreBranchDiffConflictEventData Clone()
     {
         VerifyPropertyAccess();
-        // Both sides are copied by value; any native pointers inside the nodes are not
-        // deep-copied.
+        // Both sides are cloned, so their paths no longer point into engine memory.
         return new LoreBranchDiffConflictEventData {
             SourceChange = SourceChange.Clone(),
             TargetChange = TargetChange.Clone()

@@ -49,8 +49,7 @@ namespace LoreVcs.Types.Events
         }
 
         /// <summary>
-        /// Branch is copied as the struct value as it is. Its contents are not converted to managed
-        /// data here.
+        /// Branch is cloned, so its name no longer points into the engine's memory.
         /// </summary>
         public LoreBranchSwitchBeginEventData Clone()
         {

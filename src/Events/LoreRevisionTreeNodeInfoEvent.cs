@@ -183,7 +183,7 @@ public sealed class LoreRevisionTreeNodeInfoEventDataFFI : IDisposable
         // Only checks validity; each property read below checks again.
         VerifyPropertyAccess();
         
-        // FileId is copied out as bytes and Address cloned; RootInfo is copied as a struct value.
+        // FileId is copied out as bytes and Address cloned; RootInfo is cloned with its own author string.
         return new LoreRevisionTreeNodeInfoEventData
         {
             Id = Id,

@@ -648,9 +648,9 @@ static void layer_event(Ctx* c, const char* tag, Layer* l) {
     _LoreLayerEntryEventData* e = event(c, tag);
     e->target_path = cstr(c, l->target_path); e->source_path = cstr(c, l->source_path);
     digest(l->source_repository, strlen(l->source_repository), e->source_repository.data, 16);
-    if (strcmp(tag, "LAYER_REMOVE")) e->metadata = cstr(c, l->metadata);
-    else ((_LoreLayerRemoveEventData*)e)->revision = hash_of(view(l->target_path));
-    if (strcmp(tag, "LAYER_REMOVE")) e->revision = hash_of(view(l->target_path));
+    /* LAYER_REMOVE has no metadata: its revision stands where the others hold metadata. */
+    if (!strcmp(tag, "LAYER_REMOVE")) { ((_LoreLayerRemoveEventData*)e)->revision = hash_of(view(l->target_path)); return; }
+    e->metadata = cstr(c, l->metadata); e->revision = hash_of(view(l->target_path));
 }
 static int find_layer(LoreString target) {
     for (int i = 0; i < n_layers; i++) if (eqs(target, layers[i].target_path)) return i;
@@ -824,13 +824,13 @@ static int h_repository(Ctx* c) {
 }
 /* A commit's revision is the digest of its message with its link and layer paths and messages. */
 static int h_commit(Ctx* c) {
-    const Field* lp = field(c->op->args, "link_paths");
+    static const char* lists[] = { "link_paths", "link_messages", "layer_paths", "layer_messages" };
     char text[4096]; size_t n = snprintf(text, sizeof text, "%.*s", (int)((const LoreString*)c->args)->len, ((const LoreString*)c->args)->ptr);
     size_t items = 0;
-    for (int k = 0; lp && k < 4; k++) {
-        const LoreStringArray* list = (const void*)AT(c->args, &c->op->args->fields[k < 2 ? 2 + k : 3 + k]);
+    for (int k = 0; k < 4 && field(c->op->args, lists[k]); k++) {
+        const LoreStringArray* list = (const void*)AT(c->args, field(c->op->args, lists[k]));
         for (size_t i = 0; i < list->count && n < sizeof text; i++) n += snprintf(text + n, sizeof text - n, "\n%.*s", (int)list->ptr[i].len, list->ptr[i].ptr);
-        if (k == 0 || k == 2) items += list->count;
+        if (k % 2 == 0) items += list->count;
     }
     script(c, c->op->script);
     _LoreRevisionCommitRevisionEventData* r = last(c, "REVISION_COMMIT_REVISION");
