@@ -1,6 +1,6 @@
-/* Stand-in for the native lorelib engine, which cannot be had here (see README and
- * ../shared/stand-in.md). It exports every entry point that src/LoreVcs/Interop/Native.cs binds,
- * reads its args, sends the events of its operation through the callback, then COMPLETE and END.
+/* Stand-in for the native lorelib engine, which cannot be had here (see README). It exports
+ * every entry point that src/LoreVcs/Interop/Native.cs binds, reads its args, sends the events of
+ * its operation through the callback, then COMPLETE and END.
  * It holds in memory only what a later call reads back (branches, logins, metadata, locks, layers,
  * links, dependencies, storage items, revision trees, notifications) and echoes everything else. */
 #include <stddef.h>
@@ -912,9 +912,10 @@ static Item* put_item(uint64_t handle, LorePartition partition, LoreContext cont
     LoreAddress address; digest(data, len, address.hash.data, 32);
     Item* it = find_item(handle, &address);
     if (!it) { grow((void**)&items, n_items, sizeof(Item)); it = &items[n_items++]; }
+    uint8_t* copy = malloc(len ? len : 1); memcpy(copy, data, len);
     free(it->data);
     it->handle = handle; it->hash = address.hash; it->context = context; it->partition = partition;
-    it->data = malloc(len ? len : 1); memcpy(it->data, data, len); it->len = len;
+    it->data = copy; it->len = len;
     return it;
 }
 static LoreAddress address_of(Item* it) { LoreAddress a; a.hash = it->hash; a.context = it->context; return a; }

@@ -96,7 +96,9 @@ public class StorageTests
         Assert.Equal(2, done.Count);
         Assert.Equal(addresses[1].Hash.Data, done[1].SourceAddress.Hash.Data);
         Assert.Equal((2, 3), (done[1].TargetPartition[0], done[1].TargetContext[0]));
+        Assert.Equal(Blobs, Get(store, addresses).OfType<LoreStorageGetDataEventData>().Select(d => d.Bytes));
         Assert.Single(Collect(new LoreStorageCopyArgs { Handle = store, Items = items[..1] }, Native.LoreStorageCopy, Native.LoreStorageCopyAsync).OfType<LoreStorageCopyItemCompleteEventData>());
+        Assert.Equal(Blobs, Get(store, addresses).OfType<LoreStorageGetDataEventData>().Select(d => d.Bytes));
     }
 
     [Fact]
