@@ -912,7 +912,7 @@ static Item* put_item(uint64_t handle, LorePartition partition, LoreContext cont
     LoreAddress address; digest(data, len, address.hash.data, 32);
     Item* it = find_item(handle, &address);
     if (!it) { grow((void**)&items, n_items, sizeof(Item)); it = &items[n_items++]; }
-    uint8_t* copy = malloc(len ? len : 1); memcpy(copy, data, len);
+    uint8_t* copy = (uint8_t*)keep((LoreString){ data, len });
     free(it->data);
     it->handle = handle; it->hash = address.hash; it->context = context; it->partition = partition;
     it->data = copy; it->len = len;
