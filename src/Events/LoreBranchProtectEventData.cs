@@ -31,7 +31,7 @@ public sealed class LoreBranchProtectEventDataFFI : System.IDisposable
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchProtectEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Reading after Dispose or through a null pointer throws instead of dereferencing.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

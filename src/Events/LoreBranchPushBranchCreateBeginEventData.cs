@@ -29,7 +29,7 @@ public sealed class LoreBranchPushBranchCreateBeginEventDataFFI : System.IDispos
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushBranchCreateBeginEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Throws when disposed or when the pointer is null.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

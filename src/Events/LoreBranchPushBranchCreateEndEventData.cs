@@ -29,7 +29,7 @@ public sealed class LoreBranchPushBranchCreateEndEventDataFFI : System.IDisposab
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushBranchCreateEndEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Reads after Dispose or through a null pointer throw instead of dereferencing.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

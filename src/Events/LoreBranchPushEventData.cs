@@ -60,7 +60,7 @@ public sealed class LoreBranchPushEventDataFFI : System.IDisposable
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Every getter calls this first, so one check covers both a disposed wrapper and a
             // null pointer.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");

@@ -31,7 +31,7 @@ public sealed class LoreBranchPushFragmentBeginEventDataFFI : System.IDisposable
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushFragmentBeginEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Every getter passes through this check before reading from the pointer.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

@@ -31,7 +31,7 @@ public sealed class LoreBranchPushFragmentEndEventDataFFI : System.IDisposable
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushFragmentEndEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Any read outside the callback fails here.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

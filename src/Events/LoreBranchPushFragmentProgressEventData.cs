@@ -36,7 +36,7 @@ public sealed class LoreBranchPushFragmentProgressEventDataFFI : System.IDisposa
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushFragmentProgressEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Throws instead of reading through a disposed or null pointer.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

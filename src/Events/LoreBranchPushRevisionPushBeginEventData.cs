@@ -32,7 +32,7 @@ public sealed class LoreBranchPushRevisionPushBeginEventDataFFI : System.IDispos
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushRevisionPushBeginEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Every getter checks this before it reads through the pointer.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

@@ -35,7 +35,7 @@ public sealed class LoreBranchPushRevisionUpdateBeginEventDataFFI : System.IDisp
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushRevisionUpdateBeginEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Any read after the callback ends throws here instead of reading memory the engine
             // may have reused.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");

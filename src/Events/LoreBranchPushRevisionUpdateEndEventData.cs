@@ -29,7 +29,7 @@ public sealed class LoreBranchPushRevisionUpdateEndEventDataFFI : System.IDispos
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreBranchPushRevisionUpdateEndEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             // Guards against a null pointer as well as use after Dispose.
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }

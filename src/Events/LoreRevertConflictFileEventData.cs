@@ -34,7 +34,7 @@ public sealed class LoreRevertConflictFileEventDataFFI : System.IDisposable
     unsafe private void VerifyPropertyAccess() {
         // A null pointer is treated the same way as a disposed wrapper, so From accepts null
         // without failing until a property is read.
-        if (this.disposed || (this.loreEvent == (_LoreRevertConflictFileEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }
     }

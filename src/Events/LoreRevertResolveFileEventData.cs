@@ -37,7 +37,7 @@ public sealed class LoreRevertResolveFileEventDataFFI : System.IDisposable
     unsafe private void VerifyPropertyAccess() {
         // Both a disposed wrapper and a null pointer are rejected, so any read after the callback
         // fails here instead of touching freed memory.
-        if (this.disposed || (this.loreEvent == (_LoreRevertResolveFileEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }
     }

@@ -33,7 +33,7 @@ public sealed class LoreRevertResolveRevisionEventDataFFI : System.IDisposable
     }
 
     unsafe private void VerifyPropertyAccess() {
-        if (this.disposed || (this.loreEvent == (_LoreRevertResolveRevisionEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }
     }

@@ -34,7 +34,7 @@ public sealed class LoreRevertUnresolveFileEventDataFFI : System.IDisposable
     unsafe private void VerifyPropertyAccess() {
         // Guards every property read, so no access reaches the pointer after Dispose or when it is
         // null.
-        if (this.disposed || (this.loreEvent == (_LoreRevertUnresolveFileEventData*)System.IntPtr.Zero)) {
+        if (this.disposed || (this.loreEvent == null)) {
             throw new System.ObjectDisposedException("LoreEventFFI can be decoded only inside the event callback handler.");
         }
     }
