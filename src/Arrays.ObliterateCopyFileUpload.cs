@@ -21,7 +21,7 @@ public struct LoreStorageObliterateItemArray : IDisposable
 		// managed layout. The two agree only while the item stays a blittable sequential struct.
 		// Example: 3 items of 40 bytes each allocate 120 bytes.
 		var size = Marshal.SizeOf<LoreStorageObliterateItem>();
-		this.ptr = Marshal.AllocHGlobal((int)size * input.Length);
+		this.ptr = Marshal.AllocHGlobal(size * input.Length);
 
 		unsafe
 		{
@@ -53,9 +53,9 @@ public struct LoreStorageObliterateItemArray : IDisposable
 		unsafe
 		{
 			if (input.ptr == IntPtr.Zero) return Array.Empty<LoreStorageObliterateItem>();
-			if ((int)input.count == 0) return Array.Empty<LoreStorageObliterateItem>();
-			var spar = new ReadOnlySpan<LoreStorageObliterateItem>((void*)input.ptr, (int)input.count);
-			return spar.ToArray();
+			if (input.count == 0) return Array.Empty<LoreStorageObliterateItem>();
+			var span = new ReadOnlySpan<LoreStorageObliterateItem>((void*)input.ptr, (int)input.count);
+			return span.ToArray();
 		}
 	}
 
@@ -94,7 +94,7 @@ public struct LoreStorageCopyItemArray : IDisposable
 	{
 		input = input ?? Array.Empty<LoreStorageCopyItem>();
 		var size = Marshal.SizeOf<LoreStorageCopyItem>();
-		this.ptr = Marshal.AllocHGlobal((int)size * input.Length);
+		this.ptr = Marshal.AllocHGlobal(size * input.Length);
 
 		unsafe
 		{
@@ -117,9 +117,9 @@ public struct LoreStorageCopyItemArray : IDisposable
 		unsafe
 		{
 			if (input.ptr == IntPtr.Zero) return Array.Empty<LoreStorageCopyItem>();
-			if ((int)input.count == 0) return Array.Empty<LoreStorageCopyItem>();
-			var spar = new ReadOnlySpan<LoreStorageCopyItem>((void*)input.ptr, (int)input.count);
-			return spar.ToArray();
+			if (input.count == 0) return Array.Empty<LoreStorageCopyItem>();
+			var span = new ReadOnlySpan<LoreStorageCopyItem>((void*)input.ptr, (int)input.count);
+			return span.ToArray();
 		}
 	}
 
@@ -155,7 +155,7 @@ public struct LoreStoragePutFileItemArray : IDisposable
 	{
 		input = input ?? Array.Empty<LoreStoragePutFileItem>();
 		var size = Marshal.SizeOf<LoreStoragePutFileItem>();
-		this.ptr = Marshal.AllocHGlobal((int)size * input.Length);
+		this.ptr = Marshal.AllocHGlobal(size * input.Length);
 
 		unsafe
 		{
@@ -178,9 +178,9 @@ public struct LoreStoragePutFileItemArray : IDisposable
 		unsafe
 		{
 			if (input.ptr == IntPtr.Zero) return Array.Empty<LoreStoragePutFileItem>();
-			if ((int)input.count == 0) return Array.Empty<LoreStoragePutFileItem>();
-			var spar = new ReadOnlySpan<LoreStoragePutFileItem>((void*)input.ptr, (int)input.count);
-			return spar.ToArray();
+			if (input.count == 0) return Array.Empty<LoreStoragePutFileItem>();
+			var span = new ReadOnlySpan<LoreStoragePutFileItem>((void*)input.ptr, (int)input.count);
+			return span.ToArray();
 		}
 	}
 
@@ -215,7 +215,7 @@ public struct LoreStorageGetFileItemArray : IDisposable
 	{
 		input = input ?? Array.Empty<LoreStorageGetFileItem>();
 		var size = Marshal.SizeOf<LoreStorageGetFileItem>();
-		this.ptr = Marshal.AllocHGlobal((int)size * input.Length);
+		this.ptr = Marshal.AllocHGlobal(size * input.Length);
 
 		unsafe
 		{
@@ -238,9 +238,9 @@ public struct LoreStorageGetFileItemArray : IDisposable
 		unsafe
 		{
 			if (input.ptr == IntPtr.Zero) return Array.Empty<LoreStorageGetFileItem>();
-			if ((int)input.count == 0) return Array.Empty<LoreStorageGetFileItem>();
-			var spar = new ReadOnlySpan<LoreStorageGetFileItem>((void*)input.ptr, (int)input.count);
-			return spar.ToArray();
+			if (input.count == 0) return Array.Empty<LoreStorageGetFileItem>();
+			var span = new ReadOnlySpan<LoreStorageGetFileItem>((void*)input.ptr, (int)input.count);
+			return span.ToArray();
 		}
 	}
 
@@ -275,7 +275,7 @@ public struct LoreStorageUploadItemArray : IDisposable
 	{
 		input = input ?? Array.Empty<LoreStorageUploadItem>();
 		var size = Marshal.SizeOf<LoreStorageUploadItem>();
-		this.ptr = Marshal.AllocHGlobal((int)size * input.Length);
+		this.ptr = Marshal.AllocHGlobal(size * input.Length);
 
 		unsafe
 		{
@@ -298,9 +298,9 @@ public struct LoreStorageUploadItemArray : IDisposable
 		unsafe
 		{
 			if (input.ptr == IntPtr.Zero) return Array.Empty<LoreStorageUploadItem>();
-			if ((int)input.count == 0) return Array.Empty<LoreStorageUploadItem>();
-			var spar = new ReadOnlySpan<LoreStorageUploadItem>((void*)input.ptr, (int)input.count);
-			return spar.ToArray();
+			if (input.count == 0) return Array.Empty<LoreStorageUploadItem>();
+			var span = new ReadOnlySpan<LoreStorageUploadItem>((void*)input.ptr, (int)input.count);
+			return span.ToArray();
 		}
 	}
 
