@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Channels;
 using System.Threading.Tasks;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 using LoreVcs.Types;
 
 namespace LoreVcs.Interop;
@@ -86,7 +87,7 @@ public static partial class Native
             // The handle is freed because the key was not registered and the native call is
             // skipped.
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
 
@@ -161,7 +162,7 @@ public static partial class Native
             // error, and the native call is not made.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -230,7 +231,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and the native call is skipped.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -307,7 +308,7 @@ public static partial class Native
             // A collision maps to exit code 4, and no merge is attempted.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -375,7 +376,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and the file is not marked as resolved.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -442,7 +443,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and the native call is skipped.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -508,7 +509,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and the native call is skipped.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -574,7 +575,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and no restart is attempted.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -640,7 +641,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and no merge is started.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -707,7 +708,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and the branch is not switched.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -773,7 +774,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and the branch tip is left unchanged.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -839,7 +840,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and nothing is pushed.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig
@@ -906,7 +907,7 @@ public static partial class Native
             // A collision is reported as exit code 4, and no metadata is read.
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var _callback = new _LoreEventCallbackConfig

@@ -104,7 +104,7 @@ public static partial class Native
             inputHandle.Free();
             // A value of 4 is returned in place of a native exit code, so callers cannot tell this
             // case apart from the command itself returning 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         // Native code only ever sees the static InternalEventHandler and a numeric id. The user
@@ -189,7 +189,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -261,7 +261,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -333,7 +333,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -405,7 +405,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -477,7 +477,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -549,7 +549,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -622,7 +622,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -694,7 +694,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -766,7 +766,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -838,7 +838,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -910,7 +910,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig
@@ -982,7 +982,7 @@ public static partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             inputHandle.Free();
             // A value of 4 is used for a collision and can coincide with a real exit code of 4.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var customCallback = new _LoreEventCallbackConfig

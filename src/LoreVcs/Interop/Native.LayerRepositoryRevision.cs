@@ -1,5 +1,6 @@
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
@@ -92,7 +93,7 @@ public static unsafe partial class Native
             handle.Free();
             // A collision yields status 4, the same code in every synchronous wrapper. The native
             // command is never started in that case.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -171,7 +172,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 means the callback could not be registered and nothing ran natively.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -246,7 +247,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -318,7 +319,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision without starting the native command.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -389,7 +390,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 signals that registration failed and nothing ran.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -460,7 +461,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -530,7 +531,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned when the key already exists in the table.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -600,7 +601,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision, and the native command is skipped.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -670,7 +671,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -740,7 +741,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -810,7 +811,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -880,7 +881,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -950,7 +951,7 @@ public static unsafe partial class Native
             Console.Error.WriteLine("Colliding callback handle.");
             handle.Free();
             // Status 4 is returned on collision.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig

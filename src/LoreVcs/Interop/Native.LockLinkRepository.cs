@@ -8,6 +8,7 @@ using System.Runtime.InteropServices.Marshalling;
 using System.Threading.Tasks;
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 
 
 namespace LoreVcs.Interop
@@ -44,7 +45,7 @@ public static unsafe int LoreLockFileQuery(in LoreGlobalArgs globals, in LoreLoc
         gch.Free();
         // A key collision returns 4 instead of calling into native code, so callers see it as an
         // ordinary nonzero result.
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     // The native side only ever sees the integer key and the shared InternalEventHandler, never
     // the caller's delegate. The handler looks up the real callback and context in the table by
@@ -111,7 +112,7 @@ public static unsafe int LoreLockFileRelease(in LoreGlobalArgs globals, in LoreL
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
         // 4 reports a handle collision without touching native code.
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -162,7 +163,7 @@ public static unsafe int LoreLinkAdd(in LoreGlobalArgs globals, in LoreLinkAddAr
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
         // Same collision code, 4, as the other synchronous wrappers.
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -212,7 +213,7 @@ public static unsafe int LoreLinkRemove(in LoreGlobalArgs globals, in LoreLinkRe
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -260,7 +261,7 @@ public static unsafe int LoreLinkList(in LoreGlobalArgs globals, in LoreLinkList
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -309,7 +310,7 @@ public static unsafe int LoreLinkUpdate(in LoreGlobalArgs globals, in LoreLinkUp
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -357,7 +358,7 @@ public static unsafe int LoreRepositoryClone(in LoreGlobalArgs globals, in LoreR
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -407,7 +408,7 @@ public static unsafe int LoreRepositoryInfo(in LoreGlobalArgs globals, in LoreRe
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -454,7 +455,7 @@ public static unsafe int LoreRepositoryDump(in LoreGlobalArgs globals, in LoreRe
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -501,7 +502,7 @@ public static unsafe int LoreRepositoryCreate(in LoreGlobalArgs globals, in Lore
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -548,7 +549,7 @@ public static unsafe int LoreRepositoryFlush(in LoreGlobalArgs globals, in LoreR
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -595,7 +596,7 @@ public static unsafe int LoreRepositoryGc(in LoreGlobalArgs globals, in LoreRepo
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -642,7 +643,7 @@ public static unsafe int LoreRepositoryRelease(in LoreGlobalArgs globals, in Lor
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {
@@ -690,7 +691,7 @@ public static unsafe int LoreLayerAdd(in LoreGlobalArgs globals, in LoreLayerAdd
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
-        return 4;
+        return (int)LoreErrorCode.SLOW_DOWN;
     }
     var native_callback = new _LoreEventCallbackConfig
     {

@@ -1,6 +1,7 @@
 using System.Runtime.InteropServices;
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 
 namespace LoreVcs.Interop;
 
@@ -33,7 +34,7 @@ public static partial class Native
             funcHandle.Free();
             // 4 is this wrapper's return code for a handle collision. It comes back before any
             // native work starts.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         // Native code receives InternalEventHandler together with the id, not the caller's
@@ -97,7 +98,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -148,7 +149,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -198,7 +199,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -248,7 +249,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -298,7 +299,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -348,7 +349,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -397,7 +398,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -446,7 +447,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -495,7 +496,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -544,7 +545,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -593,7 +594,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig
@@ -643,7 +644,7 @@ public static partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             funcHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
             
         var cb = new _LoreEventCallbackConfig

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 
 namespace LoreVcs.Interop;
 
@@ -18,7 +19,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -62,7 +63,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -106,7 +107,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -150,7 +151,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -194,7 +195,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -238,7 +239,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -282,7 +283,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -326,7 +327,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -370,7 +371,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -414,7 +415,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -458,7 +459,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -502,7 +503,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -546,7 +547,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{

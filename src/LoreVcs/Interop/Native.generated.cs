@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 
 namespace LoreVcs.Interop;
 
@@ -30,7 +31,7 @@ public static partial class Native
 			handle.Free();
 			// Returns 4 without calling into native code. The caller sees this code in place of a
 			// native result.
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		// The wrapper swaps the caller's callback for the shared InternalEventHandler and passes
 		// only the handle key through. All events for every call then go through one dispatch
@@ -93,7 +94,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -138,7 +139,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -184,7 +185,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -230,7 +231,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -278,7 +279,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -326,7 +327,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -374,7 +375,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -422,7 +423,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -470,7 +471,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -518,7 +519,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -566,7 +567,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -614,7 +615,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{
@@ -662,7 +663,7 @@ public static partial class Native
 		{
 			Console.Error.WriteLine("Colliding callback handle.");
 			handle.Free();
-			return 4;
+			return (int)LoreErrorCode.SLOW_DOWN;
 		}
 		_LoreEventCallbackConfig wrapper = new _LoreEventCallbackConfig
 		{

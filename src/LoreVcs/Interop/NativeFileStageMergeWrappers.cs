@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using LoreVcs.Types;
 using LoreVcs.Types.Args;
+using LoreVcs.Types.Enums;
 
 namespace LoreVcs.Interop;
 
@@ -79,7 +80,7 @@ public static unsafe partial class Native
             callbackHandle.Free();
             // This fixed code is what callers receive when registration fails. They must treat it
             // as an error status from this wrapper rather than from native code.
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         // Only the key and the shared handler cross into native code, so every operation shares
@@ -142,7 +143,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -197,7 +198,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -251,7 +252,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -304,7 +305,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -354,7 +355,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -405,7 +406,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -455,7 +456,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -504,7 +505,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -553,7 +554,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -602,7 +603,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -651,7 +652,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
@@ -700,7 +701,7 @@ public static unsafe partial class Native
         {
             Console.Error.WriteLine("Colliding callback handle.");
             callbackHandle.Free();
-            return 4;
+            return (int)LoreErrorCode.SLOW_DOWN;
         }
 
         var config = new _LoreEventCallbackConfig
