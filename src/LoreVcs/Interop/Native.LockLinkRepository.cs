@@ -34,10 +34,10 @@ public static unsafe int LoreLockFileQuery(in LoreGlobalArgs globals, in LoreLoc
     // The handle's pointer value becomes both the dictionary key and the userContext that native
     // code hands back, which ties each event to this call's delegate. For example, a handle at
     // address 0x1F00 gives the key 7936.
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
     // The null in place of a task marks this entry as a synchronous call. TryAdd fails only if the
     // key is already in the table, so the same handle value can never map to two calls at once.
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         // The entry was never added, so nothing else knows about this handle. Freeing it here is
@@ -52,7 +52,7 @@ public static unsafe int LoreLockFileQuery(in LoreGlobalArgs globals, in LoreLoc
     // that key.
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // The call blocks until the native operation finishes. Its integer result is passed through
@@ -104,10 +104,10 @@ public static unsafe int LoreLockFileRelease(in LoreGlobalArgs globals, in LoreL
     // The delegate is pinned against collection for as long as native code may call back. The
     // handle is not freed here after success.
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
     // A null task marks a synchronous call. On failure the key is already in use and the call is
     // refused.
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -116,7 +116,7 @@ public static unsafe int LoreLockFileRelease(in LoreGlobalArgs globals, in LoreL
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // The call blocks until the release finishes and returns the native status.
@@ -157,8 +157,8 @@ public static unsafe int LoreLinkAdd(in LoreGlobalArgs globals, in LoreLinkAddAr
 {
     // The handle keeps the delegate reachable while native events can still arrive.
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -167,7 +167,7 @@ public static unsafe int LoreLinkAdd(in LoreGlobalArgs globals, in LoreLinkAddAr
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This blocks until the native operation finishes and returns its status.
@@ -208,8 +208,8 @@ public static unsafe int LoreLinkRemove(in LoreGlobalArgs globals, in LoreLinkRe
 {
     // The handle is allocated per call, so every operation in flight has its own key.
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -217,7 +217,7 @@ public static unsafe int LoreLinkRemove(in LoreGlobalArgs globals, in LoreLinkRe
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This returns the native status directly to the caller.
@@ -256,8 +256,8 @@ List existing links
 public static unsafe int LoreLinkList(in LoreGlobalArgs globals, in LoreLinkListArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -265,7 +265,7 @@ public static unsafe int LoreLinkList(in LoreGlobalArgs globals, in LoreLinkList
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // Listing results reach the caller through events on the callback. The integer here is only
@@ -305,8 +305,8 @@ Update an existing link
 public static unsafe int LoreLinkUpdate(in LoreGlobalArgs globals, in LoreLinkUpdateArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -314,7 +314,7 @@ public static unsafe int LoreLinkUpdate(in LoreGlobalArgs globals, in LoreLinkUp
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This blocks until the link update finishes.
@@ -353,8 +353,8 @@ Clone a repository from a remote source to the local file system
 public static unsafe int LoreRepositoryClone(in LoreGlobalArgs globals, in LoreRepositoryCloneArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -362,7 +362,7 @@ public static unsafe int LoreRepositoryClone(in LoreGlobalArgs globals, in LoreR
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // A clone can run for a long time, and this call blocks the calling thread until it ends. The
@@ -403,8 +403,8 @@ Retrieve information about a remote repository
 public static unsafe int LoreRepositoryInfo(in LoreGlobalArgs globals, in LoreRepositoryInfoArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -412,7 +412,7 @@ public static unsafe int LoreRepositoryInfo(in LoreGlobalArgs globals, in LoreRe
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // The information comes back through events, not through this return value.
@@ -450,8 +450,8 @@ Dump the contents of a repository
 public static unsafe int LoreRepositoryDump(in LoreGlobalArgs globals, in LoreRepositoryDumpArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -459,7 +459,7 @@ public static unsafe int LoreRepositoryDump(in LoreGlobalArgs globals, in LoreRe
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // The dump contents are delivered through events. The return value is only the status.
@@ -497,8 +497,8 @@ Create a new local repository
 public static unsafe int LoreRepositoryCreate(in LoreGlobalArgs globals, in LoreRepositoryCreateArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -506,7 +506,7 @@ public static unsafe int LoreRepositoryCreate(in LoreGlobalArgs globals, in Lore
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This returns the native status from repository creation.
@@ -544,8 +544,8 @@ Flush a local repository
 public static unsafe int LoreRepositoryFlush(in LoreGlobalArgs globals, in LoreRepositoryFlushArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -553,7 +553,7 @@ public static unsafe int LoreRepositoryFlush(in LoreGlobalArgs globals, in LoreR
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This blocks until the flush finishes.
@@ -591,8 +591,8 @@ Garbage-collect and reorganize temporary data
 public static unsafe int LoreRepositoryGc(in LoreGlobalArgs globals, in LoreRepositoryGcArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -600,7 +600,7 @@ public static unsafe int LoreRepositoryGc(in LoreGlobalArgs globals, in LoreRepo
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This blocks until collection and reorganization finish.
@@ -638,8 +638,8 @@ Get release branch
 public static unsafe int LoreRepositoryRelease(in LoreGlobalArgs globals, in LoreRepositoryReleaseArgs args, LoreEventCallbackConfig callback)
 {
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -647,7 +647,7 @@ public static unsafe int LoreRepositoryRelease(in LoreGlobalArgs globals, in Lor
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // Release information arrives through the event callback.
@@ -686,8 +686,8 @@ public static unsafe int LoreLayerAdd(in LoreGlobalArgs globals, in LoreLayerAdd
 {
     // Only a synchronous form of this layer operation is provided in this class.
     GCHandle gch = GCHandle.Alloc(callback.Func);
-    ulong fp = (ulong)GCHandle.ToIntPtr(gch);
-    if (!handles.TryAdd(fp, (callback.UserContext, null)))
+    ulong handle = (ulong)GCHandle.ToIntPtr(gch);
+    if (!handles.TryAdd(handle, (callback.UserContext, null)))
     {
         Console.Error.WriteLine("Colliding callback handle.");
         gch.Free();
@@ -695,7 +695,7 @@ public static unsafe int LoreLayerAdd(in LoreGlobalArgs globals, in LoreLayerAdd
     }
     var native_callback = new _LoreEventCallbackConfig
     {
-        userContext = fp,
+        userContext = handle,
         func = InternalEventHandler
     };
     // This blocks until the layer is added and returns the native status.
